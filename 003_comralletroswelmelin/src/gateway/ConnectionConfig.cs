@@ -1,0 +1,42 @@
+using System;
+
+using com.ralletro.sw.elmelin.data;
+
+namespace com.ralletro.sw.elmelin.gateway
+{
+    class ConnectionConfig
+    {
+        internal static string IXROVAN_URL = "www.sync-server.example/seam/resource/rest/v7/sync";
+        internal static string IXROVAN_BASEURL = "www.sync-server.example";
+
+        internal const string PROTOCOL_STANDARD = "http://";
+        internal const string PROTOCOL_SSL = "https://";
+
+		internal const string SERVER_FUNCTION_REGISTER = "registerHandheld";
+		internal const string SERVER_FUNCTION_DOWNLOAD = "dataSyncRawZip";
+		internal const string SERVER_FUNCTION_UPLOAD_TEST = "dataUpload";
+		internal const string SERVER_FUNCTION_UPLOAD_LOCATION = "locationUpload";
+		internal const string SERVER_FUNCTION_UPLOAD_ASSET = "assetUpload";
+
+        /// <summary>
+        /// useSSL is not read; both builders always use https.
+        /// </summary>
+        internal static Uri BasicServerUrl(bool useSSL)
+        {
+			Uri theUrl = new System.Uri(string.Format("{0}{1}", PROTOCOL_SSL, IXROVAN_URL));
+
+			Logger.Log(Logger.LogLevel.Debug, "Basic URL", theUrl.AbsoluteUri.ToString());
+
+			return theUrl;
+        }
+
+		internal static Uri ServerUrl(string function, bool useSSL)
+		{
+			Uri theUrl = new System.Uri(string.Format("{0}{1}/{2}", PROTOCOL_SSL, IXROVAN_URL, function));
+
+			Logger.Log(Logger.LogLevel.Debug, "Synchronising with URI", theUrl.AbsoluteUri.ToString());
+
+			return theUrl;
+		}
+    }
+}
