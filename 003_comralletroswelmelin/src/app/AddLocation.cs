@@ -93,9 +93,9 @@ namespace com.ralletro.sw.elmelin.app
       Size sz = new Size(this.lpDataItems.Width, MIN_ITEM_HEIGHT);
 
       // Buttons are added to the shared form menu in this order, Save then Cancel.
-      this.btnSave = this.FormMenu.AddButton( this.GetLocalisedText( "Standard_Save" ));
+      this.btnSave = this.FormMenu.AddButton( this.GetLocalisedText( "Standard_Save" ), DockStyle.Right, 1);
       this.btnSave.Click += new EventHandler( this.btnSave_Click );
-      this.btnCancel = this.FormMenu.AddButton( this.GetLocalisedText( "Standard_Cancel" ));
+      this.btnCancel = this.FormMenu.AddButton( this.GetLocalisedText( "Standard_Cancel" ), DockStyle.Right, 2);
       this.btnCancel.Click += new EventHandler( this.btnCancel_Click );
 
       this.AutoScaleDimensions = new System.Drawing.SizeF( 96F, 96F );

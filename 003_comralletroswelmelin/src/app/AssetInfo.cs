@@ -5,10 +5,8 @@ using com.ralletro.sw.elmelin.app.Code;
 using com.ralletro.sw.elmelin.app.Extentions;
 using com.ralletro.sw.elmelin.app.Models;
 using com.ralletro.sw.elmelin.app.UserControls;
-using com.ralletro.sw.elmelin.app.UserControls.Message;
+using static com.ralletro.sw.elmelin.app.UserControls.Message;
 using com.ralletro.sw.elmelin.data;
-using com.ralletro.sw.elmelin.data.Extentions;
-using com.ralletro.sw.elmelin.data.Logging;
 using Colour = com.ralletro.sw.elmelin.app.Constants.Colour;
 
 namespace com.ralletro.sw.elmelin.app

@@ -25,7 +25,7 @@ namespace com.ralletro.sw.elmelin.app
         private Button changeTypebtn;
         private Button btnCancel;
 
-        private Asset assetObj;
+        private Models.Asset assetObj;
 
 
 
@@ -161,7 +161,7 @@ namespace com.ralletro.sw.elmelin.app
             AssetData assetData = new AssetData();
             lblAssetTypeDescription.Text = assetData.GetAssetTypeDescription(assetTypeId);
             // If this comes back null, the IsNew check below throws.
-            assetObj=Asset.FromId(DataAccessBase.DataInt(assetID));
+            assetObj=Models.Asset.FromId(DataAccessBase.DataInt(assetID));
 
             // The button is enabled here first so that a reused form is not left disabled by an
             // earlier asset. The checks below only ever disable it.

@@ -1,4 +1,4 @@
-namespace com.ralletro.sw.elmelin.app
+namespace com.ralletro.sw.elmelin.app.Constants
 {
     public class Constants
     {

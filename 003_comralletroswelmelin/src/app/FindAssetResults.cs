@@ -6,8 +6,6 @@ using com.ralletro.sw.elmelin.data;
 using System;
 using System.Drawing;
 using com.ralletro.sw.elmelin.app.Controls;
-using com.ralletro.sw.elmelin.exceptions;
-using com.ralletro.sw.elmelin.version;
 
 using com.ralletro.sw.elmelin.app.Constants;
 using Constants = com.ralletro.sw.elmelin.app.Constants.Constants;
@@ -180,7 +178,7 @@ namespace com.ralletro.sw.elmelin.app
             btnNext.Width = MIN_TEST_ITEM_HEIGHT;
 
             // Current
-            this.lblPageCount = this.bmPager.AddLabel(string.Format(GetLocalisedText("Standard_Paging"), 0, 0), DockStyle.Fill);
+            this.lblPageCount = this.bmPager.AddLabel(string.Format(this.GetLocalisedText("Standard_Paging"), 0, 0), DockStyle.Fill);
             this.lblSearchLocation.BackColor = Colour.PaleBlue;
 
             // Set event handlers for all buttons

@@ -8,7 +8,7 @@ using Symbol.Barcode2;
 using HandHeldProducts.Embedded.Decoding;
 
 using com.ralletro.sw.elmelin.app.Extentions;
-using com.ralletro.sw.elmelin.app.Code.DeviceInformation;
+using com.ralletro.sw.elmelin.app.Code;
 using com.ralletro.sw.elmelin.app.Constants;
 using com.ralletro.sw.elmelin.app.Models;
 using H1xSDK;
@@ -565,11 +565,11 @@ namespace com.ralletro.sw.elmelin.app
             // The message text is given the actual length first and then the limit.
             if (isOver)
             {
-                ShowMessage(GetLocalisedText("FreeTextTest_ValidationFail_Title"), string.Format(this.GetLocalisedText("FreeTextTest_ValidationFail_MaxLength"),parameterValue, stringLength));
+                ShowMessage(this.GetLocalisedText("FreeTextTest_ValidationFail_Title"), string.Format(this.GetLocalisedText("FreeTextTest_ValidationFail_MaxLength"),parameterValue, stringLength));
             }
             else
             {
-                ShowMessage(GetLocalisedText("FreeTextTest_ValidationFail_Title"), string.Format(this.GetLocalisedText("FreeTextTest_ValidationFail_MinLength"),parameterValue, stringLength));
+                ShowMessage(this.GetLocalisedText("FreeTextTest_ValidationFail_Title"), string.Format(this.GetLocalisedText("FreeTextTest_ValidationFail_MinLength"),parameterValue, stringLength));
             }
         }
 

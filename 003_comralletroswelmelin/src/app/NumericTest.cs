@@ -338,7 +338,7 @@ namespace com.ralletro.sw.elmelin.app
                     else
                     {
                         valid = false;
-                        this.ShowMessage(GetLocalisedText("NumericTest_ValidationFail_Title"), string.Format(GetLocalisedText("NumericTest_ValidationFail_MultiMessage"), TypedTest.NumResults));
+                        this.ShowMessage(this.GetLocalisedText("NumericTest_ValidationFail_Title"), string.Format(this.GetLocalisedText("NumericTest_ValidationFail_MultiMessage"), TypedTest.NumResults));
                     }
                 }
             }
@@ -351,13 +351,13 @@ namespace com.ralletro.sw.elmelin.app
                     // Double.MinValue is the stored marker for "no result"; the same value is
                     // written at the end of this branch.
                     TypedTest.ResultNumber = Double.MinValue;
-                    this.ShowMessage(GetLocalisedText("NoSave_CannotCompleteResult_TitlePROBE"), GetLocalisedText("NoSave_CannotCompleteResult_Title_MessagePROBE"));
+                    this.ShowMessage(this.GetLocalisedText("NoSave_CannotCompleteResult_TitlePROBE"), this.GetLocalisedText("NoSave_CannotCompleteResult_Title_MessagePROBE"));
                     return true;
                 }
 
                 if (txtResult.Text.Length > 0)
                 {
-                    this.ShowMessage(GetLocalisedText("NoSave_CannotCompleteResult_Title"), GetLocalisedText("NoSave_CannotCompleteResult_Title_Message"));
+                    this.ShowMessage(this.GetLocalisedText("NoSave_CannotCompleteResult_Title"), this.GetLocalisedText("NoSave_CannotCompleteResult_Title_Message"));
                     return false;
                 }
 
@@ -365,7 +365,7 @@ namespace com.ralletro.sw.elmelin.app
                 // aggregate to zero or below (for example an average of -2 and 2) still pass.
                 if (TypedTest.NumResults != 1 && _aggValue > 0)
                 {
-                    this.ShowMessage(GetLocalisedText("NoSave_CannotCompleteResult_Title"), GetLocalisedText("NoSave_CannotCompleteResult_Title_Message"));
+                    this.ShowMessage(this.GetLocalisedText("NoSave_CannotCompleteResult_Title"), this.GetLocalisedText("NoSave_CannotCompleteResult_Title_Message"));
                     return false;
                 }
                 
@@ -441,7 +441,7 @@ namespace com.ralletro.sw.elmelin.app
             }
             else
             {
-                ShowMessage(GetLocalisedText("NumericTest_MaxValues_ErrorTitle"), string.Format(GetLocalisedText("NumericTest_MaxValues_ErrorMessage"), TypedTest.NumResults));
+                ShowMessage(this.GetLocalisedText("NumericTest_MaxValues_ErrorTitle"), string.Format(this.GetLocalisedText("NumericTest_MaxValues_ErrorMessage"), TypedTest.NumResults));
             }
         }
 
@@ -503,7 +503,7 @@ namespace com.ralletro.sw.elmelin.app
             }
 
             // The label always shows two decimals through "f", whatever DecimalPlaces is.
-            lblResult.Text = string.Format(GetLocalisedText("NumericTest_lblResult"), count, TypedTest.NumResults, _aggValue.ToString("f"));
+            lblResult.Text = string.Format(this.GetLocalisedText("NumericTest_lblResult"), count, TypedTest.NumResults, _aggValue.ToString("f"));
         }
 
         /// <summary>

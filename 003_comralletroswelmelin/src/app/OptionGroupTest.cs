@@ -6,9 +6,7 @@ using System.Drawing;
 
 using com.ralletro;
 using com.ralletro.sw.elmelin.app.Controls;
-using com.ralletro.sw.elmelin.app.Database;
 using com.ralletro.sw.elmelin.app.Extentions;
-using com.ralletro.sw.elmelin.app.MemoryCache;
 using com.ralletro.sw.elmelin.app.Models;
 using com.ralletro.sw.elmelin.app.UserControls;
 

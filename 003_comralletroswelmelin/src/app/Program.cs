@@ -3,7 +3,6 @@ using System.Threading;
 using System.Windows.Forms;
 using com.ralletro.sw.elmelin.app.Code;
 using com.ralletro.sw.elmelin.data;
-using com.ralletro.sw.elmelin.app.Settings;
 
 namespace com.ralletro.sw.elmelin.app
 {

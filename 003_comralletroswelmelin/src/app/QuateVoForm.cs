@@ -4,6 +4,7 @@ using com.ralletro.sw.elmelin.app.Code;
 using com.ralletro.sw.elmelin.app.Extentions;
 using com.ralletro.sw.elmelin.app.UserControls;
 using com.ralletro.sw.elmelin.data;
+using Message = com.ralletro.sw.elmelin.app.UserControls.Message;
 
 using System.Windows.Forms;
 

@@ -442,10 +442,10 @@ namespace com.ralletro.sw.elmelin.app
         protected override void ResetText()
         {
             base.ResetText();
-            lblFindAsset.Text = GetLocalisedText("ScanAsset_lblFindAsset");
-            lblSchedule.Text = GetLocalisedText("ScanAsset_lblSchedule");
-            lblNew.Text = GetLocalisedText("ScanAsset_lblNewSpacer");
-            lblBarcode.Text = GetLocalisedText("DataField_Asset_Barcode");
+            lblFindAsset.Text = this.GetLocalisedText("ScanAsset_lblFindAsset");
+            lblSchedule.Text = this.GetLocalisedText("ScanAsset_lblSchedule");
+            lblNew.Text = this.GetLocalisedText("ScanAsset_lblNewSpacer");
+            lblBarcode.Text = this.GetLocalisedText("DataField_Asset_Barcode");
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace com.ralletro.sw.elmelin.app
         /// </summary>
         private void SetupMenuButtons()
         {
-            btnClose = FormMenu.AddButton(GetLocalisedText("Standard_Close"), DockStyle.Right, 0);
+            btnClose = FormMenu.AddButton(this.GetLocalisedText("Standard_Close"), DockStyle.Right, 0);
             btnClose.Click += btnClose_Click;
         }
 
@@ -469,7 +469,7 @@ namespace com.ralletro.sw.elmelin.app
             stopSymbolScanner();
 
             // An empty barcode fails validation, and in that case nothing is looked up.
-            if (ValidateRequired(txtBarcode, GetLocalisedText("DataField_Asset_Barcode")))
+            if (ValidateRequired(txtBarcode, this.GetLocalisedText("DataField_Asset_Barcode")))
             {
                 var assetData = new AssetData();
 
@@ -485,8 +485,8 @@ namespace com.ralletro.sw.elmelin.app
                     if (SettingsData.Default().IsLocationUser &&
                         !assetData.IsAssetAvailableToUser(asset["id"].ToString()))
                     {
-                        ShowMessage(GetLocalisedText("ScanAsset_AssetNotInLocationTitle"),
-                            string.Format(GetLocalisedText("ScanAsset_AssetNotInLocation_Message")));
+                        ShowMessage(this.GetLocalisedText("ScanAsset_AssetNotInLocationTitle"),
+                            string.Format(this.GetLocalisedText("ScanAsset_AssetNotInLocation_Message")));
                         // This return comes before the box is cleared, so the rejected barcode
                         // stays in the box.
                         return;
@@ -495,8 +495,8 @@ namespace com.ralletro.sw.elmelin.app
                     // shown in the message.
                     if (!Equals(asset["assetStatus"], "Active"))
                     {
-                        ShowMessage(GetLocalisedText("ScanAsset_AssetNotActive_Title"),
-                            string.Format(GetLocalisedText("ScanAsset_AssetNotActive_Message"), asset["assetStatus"]));
+                        ShowMessage(this.GetLocalisedText("ScanAsset_AssetNotActive_Title"),
+                            string.Format(this.GetLocalisedText("ScanAsset_AssetNotActive_Message"), asset["assetStatus"]));
                     }
                     else
                     {
@@ -514,8 +514,8 @@ namespace com.ralletro.sw.elmelin.app
                 {
                     // This reference string makes MessageClosed offer to create an asset for this
                     // barcode.
-                    ShowMessage(GetLocalisedText("ScanAsset_BarcodeNotFound_Title"),
-                        GetLocalisedText("ScanAsset_BarcodeNotFound_Message"), BARCODE_NOT_FOUND_MESSAGE, true);
+                    ShowMessage(this.GetLocalisedText("ScanAsset_BarcodeNotFound_Title"),
+                        this.GetLocalisedText("ScanAsset_BarcodeNotFound_Message"), BARCODE_NOT_FOUND_MESSAGE, true);
                 }
             }
         }

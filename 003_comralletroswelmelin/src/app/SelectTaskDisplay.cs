@@ -123,7 +123,7 @@ namespace com.ralletro.sw.elmelin.app
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             // Overrides the designer's height of 50 with 40 scaled by screen DPI.
-            lpTestItems.ItemHeight = (int)(QuateVoForm.DPISizeFactor * 40f);
+            lpTestItems.ItemHeight = (int)(DPISizeFactor * 40f);
 
             // Work out what sort of displays to show
             sliOneLine = new SimpleListItem();

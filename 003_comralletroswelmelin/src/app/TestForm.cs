@@ -2,10 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using com.ralletro.sw.elmelin.app.Code;
-using com.ralletro.sw.elmelin.app.EventHandle;
 using com.ralletro.sw.elmelin.app.Extentions;
 using com.ralletro.sw.elmelin.app.Models;
-using com.ralletro.sw.elmelin.controls.Events;
 using ExtentionMethods = com.ralletro.sw.elmelin.app.Extentions.ExtentionMethods;
 
 namespace com.ralletro.sw.elmelin.app

@@ -4,10 +4,7 @@ using System.Drawing;
 using com.ralletro.sw.elmelin.app.Code;
 using com.ralletro.sw.elmelin.app.Constants;
 using com.ralletro.sw.elmelin.app.Extentions;
-using com.ralletro.sw.elmelin.App;
-using com.ralletro.sw.elmelin.app.controls;
 using com.ralletro.sw.elmelin.data;
-using com.ralletro.sw.elmelin.dataaccess.model;
 
 namespace com.ralletro.sw.elmelin.app
 {

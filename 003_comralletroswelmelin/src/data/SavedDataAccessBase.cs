@@ -1,7 +1,6 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
-using com.ralletro.sw.elmelin.lib;
 using Logger = com.ralletro.sw.elmelin.data.Logger;
 
 namespace com.ralletro.sw.elmelin.data

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.IO;
+using System.Data;
 
 using com.ralletro.sw.elmelin.data.exceptions;
 

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.SQLite;
 using System.Windows.Forms;
-using com.ralletro.sw.elmelin.data.Entities;
 
 namespace com.ralletro.sw.elmelin.data
 {

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using com.ralletro.sw.elmelin.data;
-using com.ralletro.sw.elmelin.data.Download;
 using com.ralletro.sw.elmelin.text;
 using System.Net.NetworkInformation;
 

@@ -4,7 +4,6 @@ using System.Net;
 using System.Text;
 using com.ralletro.sw.elmelin.data;
 using com.ralletro.sw.elmelin.text;
-using com.ralletro.sw.elmelin.version;
 using Newtonsoft.Json.Linq;
 using com.ralletro.sw.elmelin.gateway.exceptions;
 using Newtonsoft.Json;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
-using com.ralletro.sw.elmelin.app.FormInterfaces;
 using com.ralletro.sw.elmelin.data;
 
 namespace com.ralletro.sw.elmelin.app.Code

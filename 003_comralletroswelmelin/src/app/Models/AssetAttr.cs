@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using com.ralletro.sw.elmelin.app.Code.DeviceInformation;
 using com.ralletro.sw.elmelin.data;
-using com.ralletro.sw.elmelin.data.WebAPI;
-using com.ralletro.sw.elmelin.lib;
 
 namespace com.ralletro.sw.elmelin.app.Models
 {

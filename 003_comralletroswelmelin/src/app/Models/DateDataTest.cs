@@ -1,7 +1,5 @@
 using System;
 
-using com.ralletro.sw.elmelin.app.Actions;
-using com.ralletro.sw.elmelin.app.Exceptions;
 
 namespace com.ralletro.sw.elmelin.app.Models
 {

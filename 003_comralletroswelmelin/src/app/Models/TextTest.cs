@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 
-using com.ralletro.sw.elmelin.app.Actions;
-using com.ralletro.sw.elmelin.app.Exceptions;
 using com.ralletro.sw.elmelin.data;
 
 namespace com.ralletro.sw.elmelin.app.Models

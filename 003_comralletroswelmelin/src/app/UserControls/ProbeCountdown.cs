@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using com.ralletro.sw.elmelin.app.Constants;
 using com.ralletro.sw.elmelin.app.Code;
-using com.ralletro.sw.elmelin.app.Forms;
 using System.Threading;
 
 namespace com.ralletro.sw.elmelin.app.UserControls

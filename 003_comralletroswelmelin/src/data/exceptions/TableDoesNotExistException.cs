@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 
 namespace com.ralletro.sw.elmelin.data.exceptions
 {

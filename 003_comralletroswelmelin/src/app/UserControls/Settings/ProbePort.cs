@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using com.ralletro.sw.elmelin.app.Code;
-using com.ralletro.sw.elmelin.app.Forms;
 using com.ralletro.sw.elmelin.app.Constants;
 using com.ralletro.sw.elmelin.app.Extentions;
 using com.ralletro.sw.elmelin.data;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using com.ralletro.sw.elmelin.app.Code;
-using com.ralletro.sw.elmelin.app.Forms;
 using com.ralletro.sw.elmelin.app.Constants;
 using com.ralletro.sw.elmelin.app.Extentions;
 

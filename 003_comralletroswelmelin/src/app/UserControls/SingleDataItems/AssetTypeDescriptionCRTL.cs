@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using com.ralletro.sw.elmelin.app.Forms;
 using com.ralletro.sw.elmelin.app.Code;
 using com.ralletro.sw.elmelin.app.Constants;
 using com.ralletro.sw.elmelin.app.Extentions;
-using com.ralletro.sw.elmelin.data.Entities.Data;
-using com.ralletro.sw.elmelin.data.Dac.Methods;
 
 namespace com.ralletro.sw.elmelin.app.UserControls.SingleDataItems
 {

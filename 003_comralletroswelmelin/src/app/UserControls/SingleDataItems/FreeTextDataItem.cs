@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using com.ralletro.sw.elmelin.app.Forms;
 using com.ralletro.sw.elmelin.app.Extentions;
 using com.ralletro.sw.elmelin.app.Constants;
 
