@@ -1,0 +1,20 @@
+-- The tables of ixrovan.dat, the client data file that a handheld downloads (see ixrovan_server.py).
+CREATE TABLE client (id BIGINT, name VARCHAR, assetAdditionAllowed INTEGER, documentAdditionAllowed INTEGER);
+CREATE TABLE user (userid BIGINT, userName VARCHAR, password VARCHAR, firstName VARCHAR, lastName VARCHAR);
+CREATE TABLE extrausersyncinfo (user_id BIGINT, roleName VARCHAR);
+CREATE TABLE userrolemcs (user_id BIGINT, mcs_id BIGINT);
+CREATE TABLE userrolelocation (user_id BIGINT, location_id BIGINT);
+CREATE TABLE location (id BIGINT, name VARCHAR, parentLocation_id BIGINT, locationOrder INTEGER, healthAndSafetyRisks VARCHAR, client_id BIGINT, riskRating INTEGER, locationTypeText VARCHAR);
+CREATE TABLE assettype (id BIGINT, aname VARCHAR, assettypedescription VARCHAR);
+CREATE TABLE asset (id BIGINT, name VARCHAR, assetStatus VARCHAR, barcode VARCHAR, assetIdentifier VARCHAR, assettype_id BIGINT, location_id BIGINT, riskRating INTEGER, groupcode1 VARCHAR, groupcode2 VARCHAR);
+CREATE TABLE assetattributedefinition (id BIGINT, assettype_id BIGINT, attributeName VARCHAR, dtype VARCHAR);
+CREATE TABLE fixedchoiceassetattributedef (id BIGINT, optionsString VARCHAR);
+CREATE TABLE simpleassetattributedefnition (id BIGINT, attrType VARCHAR);
+CREATE TABLE assetattributedetail (id BIGINT, asset_id BIGINT, assetattributedefinition_id BIGINT, attributetext VARCHAR);
+CREATE TABLE test (id BIGINT, assettype_id BIGINT, name VARCHAR, description VARCHAR, measureUnits VARCHAR, dtype VARCHAR, ResultComplianceRequiringNote VARCHAR, testOrder INTEGER, masterComplianceScheme BIGINT, isHourlySchedule BOOLEAN NOT NULL, minTolerance DOUBLE NOT NULL, maxTolerance DOUBLE NOT NULL);
+CREATE TABLE computationtesttype (id BIGINT, expression VARCHAR, outerMin DOUBLE, midMin DOUBLE, midMax DOUBLE, outerMax DOUBLE, decimalPlaces INTEGER);
+CREATE TABLE numbertesttype (id BIGINT, numResults INTEGER, testResultOption VARCHAR, individualResults BOOLEAN, outerMin DOUBLE, midMin DOUBLE, midMax DOUBLE, outerMax DOUBLE, probeType VARCHAR, decimalPlaces INTEGER, probeDurationInSeconds INTEGER);
+CREATE TABLE texttesttype (id BIGINT, minLength INTEGER, maxLength INTEGER, regexExpression VARCHAR, regexDescription VARCHAR, content VARCHAR);
+CREATE TABLE optiongroup (test_id BIGINT, comment VARCHAR, status VARCHAR);
+CREATE TABLE testschedule (test_id BIGINT, asset_id BIGINT, testDateString VARCHAR, mintolerancedate VARCHAR, maxtolerancedate VARCHAR);
+CREATE TABLE autonote (id BIGINT, note VARCHAR);
