@@ -4,10 +4,10 @@ client's data from, and upload their work to (the contract QuateVo's gateway cod
 
 It keeps its own SQLite data, made at first start from schema.sql and seed.sql beside this file,
 and serves on this machine over HTTPS (port 443, and plain HTTP on port 80 for the client's port
-checks), with a certificate for localhost signed by a CA that it makes and adds to the machine's
-trust store at first start. Point the client at it with QUATEVO_SYNC_HOST=localhost.
+checks), with a certificate for localhost signed by a CA that it makes (in --certs) and adds to the
+machine's trust store at first start. Point the client at it with QUATEVO_SYNC_HOST=localhost.
 
-    python3 stubs/server/ixrovan_server.py [--data DIR] [--port 443] [--http-port 80]
+    python3 stubs/server/ixrovan_server.py [--data DIR] [--certs DIR] [--port 443] [--http-port 80]
 
 The clients it serves grant no licence to add assets or documents.
 """
@@ -297,14 +297,17 @@ class Handler(BaseHTTPRequestHandler):
         self.send(200, json.dumps(answer).encode('utf-8'), 'application/json')
 
 
-def make_certificates(data_dir):
-    """A CA and a certificate for localhost signed by it; the CA joins the machine's trust store."""
-    ca_key, ca_crt = os.path.join(data_dir, 'ca.key'), os.path.join(data_dir, 'ca.crt')
-    key, csr, crt = (os.path.join(data_dir, n) for n in ('localhost.key', 'localhost.csr', 'localhost.crt'))
-    ext = os.path.join(data_dir, 'localhost.ext')
+def make_certificates(cert_dir):
+    """A CA and a certificate for localhost signed by it; the CA joins the machine's trust store.
+    They are kept from run to run: Mono finds a CA by its name, so each CA made gets its own."""
+    os.makedirs(cert_dir, exist_ok=True)
+    ca_key, ca_crt = os.path.join(cert_dir, 'ca.key'), os.path.join(cert_dir, 'ca.crt')
+    key, csr, crt = (os.path.join(cert_dir, n) for n in ('localhost.key', 'localhost.csr', 'localhost.crt'))
+    ext = os.path.join(cert_dir, 'localhost.ext')
     if not os.path.exists(crt):
         subprocess.run(['openssl', 'req', '-x509', '-newkey', 'rsa:2048', '-nodes', '-keyout', ca_key, '-out', ca_crt,
-                        '-days', '3650', '-subj', '/CN=QuateVo stand-in sync server CA'], check=True, capture_output=True)
+                        '-days', '3650', '-subj', '/CN=QuateVo stand-in sync server CA %s' % os.urandom(4).hex()],
+                       check=True, capture_output=True)
         with open(ext, 'w') as f:
             f.write('subjectAltName=DNS:localhost\nbasicConstraints=CA:FALSE\n'
                     'keyUsage=digitalSignature,keyEncipherment\nextendedKeyUsage=serverAuth\n')
@@ -325,11 +328,12 @@ def main():
     parser.add_argument('--data', default=os.environ.get('IXROVAN_DATA', '/tmp/ixrovan-standin'))
     parser.add_argument('--port', type=int, default=443)
     parser.add_argument('--http-port', type=int, default=80)
+    parser.add_argument('--certs', default='/var/lib/quatevo-standin/certs')
     args = parser.parse_args()
     os.makedirs(args.data, exist_ok=True)
     Handler.data_dir = args.data
     connect(args.data).close()
-    crt, key = make_certificates(args.data)
+    crt, key = make_certificates(args.certs)
 
     context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
     context.load_cert_chain(crt, key)

@@ -172,6 +172,18 @@ namespace QuateVo.Tests
             return Forms.OfType<T>().LastOrDefault();
         }
 
+        /// <summary>The program's text for a key.</summary>
+        public static string Text(string key)
+        {
+            return Ui.Run(() => com.ralletro.sw.elmelin.text.GlobalTextHelper.GetString(key));
+        }
+
+        /// <summary>The message box's text for the two keys, as a screen shows it.</summary>
+        public static string Text(string titleKey, string bodyKey)
+        {
+            return Text(titleKey) + ": " + Text(bodyKey);
+        }
+
         /// <summary>The message a screen shows in its message box, or null when none is up.</summary>
         public static string Message(QuateVoForm form)
         {
@@ -180,6 +192,58 @@ namespace QuateVo.Tests
                 var box = Ui.Field<com.ralletro.sw.elmelin.app.UserControls.Message>(form, "_message");
                 return box.Visible ? box.Title + ": " + box.MessageText : null;
             });
+        }
+    }
+}
+
+namespace QuateVo.Tests
+{
+    /// <summary>The steps a user takes on the start screens, through the screens' own handlers.</summary>
+    internal static class Steps
+    {
+        public const string Inspector = "inspector@harbour.example";
+
+        public static void Type(object form, string textBox, string text)
+        {
+            Ui.Run(() => Ui.Field<TextBox>(form, textBox).Text = text);
+        }
+
+        public static Register RegisterWith(string email, string password, string code)
+        {
+            Register register = (Register)Ui.Run(() => FormHelper.GetStartUpForm());
+            Type(register, "txtEmail", email);
+            Type(register, "txtPassword", password);
+            Type(register, "txtRegCode", code);
+            Type(register, "txtSerial", "Test handheld");
+            Ui.Call(register, "picRegister_Click", null, EventArgs.Empty);
+            return register;
+        }
+
+        /// <summary>Registers, loads the clients and syncs the first one: the Open row is shown.</summary>
+        public static Synchronise Synced()
+        {
+            RegisterWith(Inspector, "inspect1", "QV-7781");
+            Synchronise sync = Device.Top<Synchronise>();
+            Ui.Call(sync, "picNewClient_Click", null, EventArgs.Empty);
+            Ui.Run(() => Ui.Field<ComboBox>(sync, "cboClients").SelectedIndex = 0);
+            Ui.Call(sync, "picSync_Click", null, EventArgs.Empty);
+            return sync;
+        }
+
+        public static void LogIn(Synchronise sync, string email, string password)
+        {
+            Ui.Call(sync, "picOpen_Click", null, EventArgs.Empty);
+            Type(sync, "txtEmail", email);
+            Type(sync, "txtPassword", password);
+            Ui.Call(sync, "btnLogin_Click", null, EventArgs.Empty);
+        }
+
+        /// <summary>A synced device with the inspector logged in, on ScanAsset.</summary>
+        public static ScanAsset LoggedIn()
+        {
+            Synchronise sync = Synced();
+            LogIn(sync, Inspector, "inspect1");
+            return Device.Top<ScanAsset>();
         }
     }
 }
