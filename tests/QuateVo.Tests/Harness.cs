@@ -7,6 +7,8 @@ using System.Threading;
 using System.Windows.Forms;
 using com.ralletro.sw.elmelin.app;
 using com.ralletro.sw.elmelin.app.Code;
+using com.ralletro.sw.elmelin.app.UserControls;
+using com.ralletro.sw.elmelin.app.UserControls.SingleDataItems;
 using com.ralletro.sw.elmelin.data;
 
 namespace QuateVo.Tests
@@ -17,6 +19,7 @@ namespace QuateVo.Tests
     internal static class Ui
     {
         private static Control marshal;
+        private static Thread thread;
 
         private static void Start()
         {
@@ -24,7 +27,7 @@ namespace QuateVo.Tests
                 return;
             using (ManualResetEvent ready = new ManualResetEvent(false))
             {
-                Thread thread = new Thread(() =>
+                thread = new Thread(() =>
                 {
                     marshal = new Control();
                     marshal.CreateControl();
@@ -37,6 +40,16 @@ namespace QuateVo.Tests
                 thread.Start();
                 ready.WaitOne();
             }
+        }
+
+        /// <summary>Ends the UI thread's message loop once the tests are done.</summary>
+        public static void Stop()
+        {
+            if (marshal == null)
+                return;
+            marshal.Invoke(new MethodInvoker(Application.ExitThread));
+            thread.Join(5000);
+            marshal = null;
         }
 
         public static T Run<T>(Func<T> action)
@@ -134,6 +147,20 @@ namespace QuateVo.Tests
         }
     }
 
+    /// <summary>The tests that run the program's screens share its UI thread, stopped at the end.</summary>
+    [Xunit.CollectionDefinition("ui")]
+    public class UiCollection : Xunit.ICollectionFixture<UiLifetime>
+    {
+    }
+
+    public class UiLifetime : IDisposable
+    {
+        public void Dispose()
+        {
+            Ui.Stop();
+        }
+    }
+
     /// <summary>
     /// A handheld as the program sets it up: its own data folder, settings and open screens.
     /// </summary>
@@ -159,6 +186,19 @@ namespace QuateVo.Tests
             Ui.SetStatic(typeof(SettingsData), "_defaultInstance", null);
             Ui.SetStatic(typeof(FormHelper), "_forms", null);
             Ui.SetStatic(typeof(FormHelper), "_deviceId", "TEST" + Guid.NewGuid().ToString("N").ToUpperInvariant());
+        }
+
+        /// <summary>A query on the device's client data file, ixrovan.dat.</summary>
+        public static System.Data.DataTable Query(string sql)
+        {
+            string file = Path.Combine(Environment.GetEnvironmentVariable("QUATEVO_APPDATA"), "PrivaZo", "ElmeLin", "ixrovan.dat");
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
+            using (var adapter = new System.Data.SQLite.SQLiteDataAdapter(sql, conn))
+            {
+                var table = new System.Data.DataTable();
+                adapter.Fill(table);
+                return table;
+            }
         }
 
         /// <summary>The screens open, oldest first.</summary>
@@ -238,12 +278,48 @@ namespace QuateVo.Tests
             Ui.Call(sync, "btnLogin_Click", null, EventArgs.Empty);
         }
 
-        /// <summary>A synced device with the inspector logged in, on ScanAsset.</summary>
-        public static ScanAsset LoggedIn()
+        /// <summary>A synced device with the user logged in, on ScanAsset.</summary>
+        public static ScanAsset LoggedIn(string email = Inspector, string password = "inspect1")
         {
             Synchronise sync = Synced();
-            LogIn(sync, Inspector, "inspect1");
+            LogIn(sync, email, password);
             return Device.Top<ScanAsset>();
+        }
+
+        /// <summary>Keys a barcode on ScanAsset and goes to it.</summary>
+        public static void GoTo(ScanAsset scan, string barcode)
+        {
+            Ui.Run(() => scan.setBarcode(barcode));
+            Ui.Call(scan, "picAdd_Click", null, EventArgs.Empty);
+        }
+
+        /// <summary>Opens a test from the asset's list, by its name.</summary>
+        public static TestForm OpenTest(Asset asset, string testName)
+        {
+            var row = Ui.Run(() => Ui.Field<List<SingleTest>>(asset, "_testList").First(t => t.Test.TestName == testName));
+            Ui.Call(row, "picComplete_Click", null, EventArgs.Empty);
+            return (TestForm)Device.Forms.Last();
+        }
+
+        public static void Save(QuateVoForm form)
+        {
+            Ui.Call(form, "btnSave_Click", null, EventArgs.Empty);
+        }
+
+        public static void Ok(QuateVoForm form)
+        {
+            Ui.Call(Ui.Field<object>(form, "_message"), "btnOk_Click", null, EventArgs.Empty);
+        }
+
+        /// <summary>Sets a data item's value as the user's edit does.</summary>
+        public static void Enter(object owner, string item, string value)
+        {
+            Ui.Run(() =>
+            {
+                var dataItem = Ui.Field<DataItem>(owner, item);
+                dataItem.DataValue = value;
+                dataItem.IsDirty = true;
+            });
         }
     }
 }

@@ -7,6 +7,7 @@ using Xunit;
 namespace QuateVo.Tests
 {
     /// <summary>The start screen, and the settings screens reached from every screen.</summary>
+    [Collection("ui")]
     public class StartTests
     {
         public StartTests()

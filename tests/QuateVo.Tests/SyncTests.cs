@@ -11,6 +11,7 @@ using Xunit;
 namespace QuateVo.Tests
 {
     /// <summary>Registration, download, upload and log-in against the stand-in sync server.</summary>
+    [Collection("ui")]
     public class SyncTests
     {
         public SyncTests()
@@ -93,6 +94,72 @@ namespace QuateVo.Tests
             Steps.LogIn(sync, Steps.Inspector, "");
             Assert.NotNull(Device.Message(sync));
             Assert.Null(Device.Top<ScanAsset>());
+        }
+    
+        [Fact]
+        public void WorkDoneOnTheDeviceIsUploadedAndComesBackInTheNextDownload()
+        {
+            ScanAsset scan = Steps.LoggedIn();
+            string barcode = "NEW" + Guid.NewGuid().ToString("N").Substring(0, 8), room = "Boiler Room " + barcode;
+
+            Steps.GoTo(scan, "HF0001");
+            Asset asset = Device.Top<Asset>();
+            TestForm test = Steps.OpenTest(asset, "Core temperature");
+            Ui.Call(test, "_picNotes_Click", null, EventArgs.Empty);
+            TestNote note = Device.Top<TestNote>();
+            Ui.Run(() => Ui.Field<TextBox>(note, "txtNewNote").Text = "Probed on the middle shelf");
+            Steps.Save(note);
+            Ui.Run(() => Ui.Field<TextBox>(test, "txtResult").Text = "3.0");
+            Steps.Save(test);
+            Steps.Save(asset);
+
+            Ui.Call(scan, "picNew_Click", null, EventArgs.Empty);
+            Ui.Call(Device.Top<AddNew>(), "picLocation_Click", null, EventArgs.Empty);
+            AddLocation addLocation = Device.Top<AddLocation>();
+            Steps.Enter(addLocation, "_ctrlName", room);
+            Steps.Enter(addLocation, "_ctrlParentLocation", "1");
+            Steps.Save(addLocation);
+
+            Steps.GoTo(scan, barcode);
+            Steps.Ok(scan);
+            AssetInfo info = Device.Top<AssetInfo>();
+            var details = Ui.Field<object>(info, "ucAssetDetail");
+            Steps.Enter(details, "_ctrlName", "Chest Freezer");
+            Steps.Enter(details, "_ctrlAssetType", "1");
+            Steps.Enter(details, "_ctrlLocation", "3");
+            Steps.Save(info);
+
+            Ui.Call(Device.Top<Synchronise>(), "picSync_Click", null, EventArgs.Empty);
+
+            Assert.Equal(1, Server("select * from location where name = '" + room + "' and parentLocation_id = 1").Rows.Count);
+            Assert.Equal("Chest Freezer", Server("select name from asset where barcode = '" + barcode + "'").Rows[0][0]);
+            DataTable result = Server("select r.resultNumber, n.text from result r join resultnote n on n.result_id = r.uuid where r.handheldID = '" + FormHelper.HandheldId + "' and r.asset_id = 1 and r.test_id = 1");
+            Assert.Equal(3.0, Convert.ToDouble(result.Rows[0][0]));
+            Assert.Equal("Probed on the middle shelf", result.Rows[0][1]);
+
+            Assert.Equal(0L, Convert.ToInt64(Device.Query("select is_new from asset where barcode = '" + barcode + "'").Rows[0][0]));
+            Assert.Equal(1, Device.Query("select * from location where name = '" + room + "' and is_new = 0").Rows.Count);
+            Assert.Equal(0, Device.Query("select * from testschedule where asset_id = 1 and test_id = 1").Rows.Count);
+            Assert.False(SavedDataAccessBase.Exists());
+        }
+
+        [Fact]
+        public void AnUploadFromAnUnregisteredHandheldOpensRegisterAgain()
+        {
+            ScanAsset scan = Steps.LoggedIn();
+            Ui.Call(scan, "picNew_Click", null, EventArgs.Empty);
+            Ui.Call(Device.Top<AddNew>(), "picLocation_Click", null, EventArgs.Empty);
+            AddLocation addLocation = Device.Top<AddLocation>();
+            Steps.Enter(addLocation, "_ctrlName", "Loading Bay");
+            Steps.Save(addLocation);
+
+            Ui.SetStatic(typeof(FormHelper), "_deviceId", "UNREGISTERED" + Guid.NewGuid().ToString("N"));
+            Synchronise sync = Device.Top<Synchronise>();
+            Ui.Call(sync, "picSync_Click", null, EventArgs.Empty);
+            Assert.Equal(Device.Text("Synchronise_NotReg_Title", "Synchronise_NotReg_Body"), Device.Message(sync));
+
+            Steps.Ok(sync);
+            Assert.NotNull(Device.Top<Register>());
         }
     }
 }

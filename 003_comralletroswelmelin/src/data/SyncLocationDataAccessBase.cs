@@ -73,7 +73,8 @@ namespace com.ralletro.sw.elmelin.data
 
                 // Doubling single quotes keeps a quote in the path from ending the SQL string
                 // literal.
-                string sql = "ATTACH 'file:" + DataConfig.SavedDataFilePath.Replace("'", "''") + "' AS db1";
+                // SQLite opens the file itself, so the path takes this system's separators.
+                string sql = "ATTACH 'file:" + DataConfig.SavedDataFilePath.Replace('\\', Path.DirectorySeparatorChar).Replace("'", "''") + "' AS db1";
                 command.CommandText = sql;
                 command.Connection = dbConn;
                 try

@@ -64,7 +64,8 @@ namespace com.ralletro.sw.elmelin.data
             SQLiteConnection connection = new  SQLiteConnection(String.Format(CONNECTION_STRING_FORMAT, this.DatabaseFilePath));
             connection.Open();
             // attach the saved data so it can be copied across
-            string attachSQL = string.Format("ATTACH 'file:{0}' AS db1", DataConfig.SavedDataFilePath);
+            // SQLite opens the file itself, so the path takes this system's separators.
+            string attachSQL = string.Format("ATTACH 'file:{0}' AS db1", DataConfig.SavedDataFilePath.Replace('\\', Path.DirectorySeparatorChar));
          
             // One command object is reused for every statement below on the same connection, so
             // db1 stays attached throughout.
