@@ -276,7 +276,8 @@ namespace com.ralletro.sw.elmelin.app
         }
 
         /// <summary>
-        /// Any failure reading the offset setting gives an offset of 0.
+        /// Any failure reading the offset setting gives an offset of 0, and so does an unset one
+        /// (stored as double.MaxValue, the marker SetProbeCalibration uses for "no offset").
         /// </summary>
         private double getOffset()
         {
@@ -284,7 +285,8 @@ namespace com.ralletro.sw.elmelin.app
             try
             {
                 offset = SettingsData.Default().ProbeOffset;
-
+                if (offset == double.MaxValue)
+                    return 0.0;
             }
             catch (Exception)
             {

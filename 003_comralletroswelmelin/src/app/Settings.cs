@@ -148,8 +148,10 @@ namespace com.ralletro.sw.elmelin.app
             settingControls.Add(new TaskDisplay());
             settingControls.Add(new Language());
             settingControls.Add(new SettingsTest());
+            settingControls.Add(new SSL());
             settingControls.Add(new ProbePort());
             settingControls.Add(new TORLANORProbeSetup());
+            settingControls.Add(new TORLANORProbeInfo());
             settingControls.Add(new ProbeCalibration());
 
             foreach (ISettingUserControl control in settingControls)
