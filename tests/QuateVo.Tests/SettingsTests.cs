@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using com.ralletro.sw.elmelin.app;
+using com.ralletro.sw.elmelin.app.Code;
+using com.ralletro.sw.elmelin.app.Controls;
+using com.ralletro.sw.elmelin.app.UserControls;
+using com.ralletro.sw.elmelin.app.UserControls.Settings;
+using com.ralletro.sw.elmelin.data;
+using Xunit;
+using SettingsForm = com.ralletro.sw.elmelin.app.Settings;
+
+namespace QuateVo.Tests
+{
+    /// <summary>The Settings screen, reached from the top menu of every screen.</summary>
+    [Collection("ui")]
+    public class SettingsTests
+    {
+        private readonly SettingsForm settings;
+
+        public SettingsTests()
+        {
+            Device.Fresh();
+            Register start = (Register)Ui.Run(() => FormHelper.GetStartUpForm());
+            Ui.Call(Ui.Field<TopMenu>(start, "_topMenu"), "btnSettings_Click", null, EventArgs.Empty);
+            settings = Device.Top<SettingsForm>();
+        }
+
+        private T Page<T>()
+        {
+            return Ui.Run(() => Ui.Field<ListPanel>(settings, "lpSettings").Controls.OfType<T>().Single());
+        }
+
+        [Fact]
+        public void TheTaskDisplayModeIsChosenOnSelectTaskDisplay()
+        {
+            Ui.Call(Page<TaskDisplay>(), "picIcon_Click", null, EventArgs.Empty);
+            SelectTaskDisplay select = Device.Top<SelectTaskDisplay>();
+            Ui.Call(select, "sliThreeLine_ItemClicked", null, EventArgs.Empty);
+            Assert.Equal("3", Ui.Run(() => SettingsData.Default().TaskDisplayMode));
+            Ui.Call(select, "sliOneLine_ItemClicked", null, EventArgs.Empty);
+            Assert.Equal("1", Ui.Run(() => SettingsData.Default().TaskDisplayMode));
+        }
+
+        [Fact]
+        public void ChoosingALanguageRelabelsTheScreens()
+        {
+            Ui.Run(() =>
+            {
+                ComboBox languages = Ui.Field<ComboBox>(Page<Language>(), "cboLanguages");
+                languages.SelectedItem = languages.Items.Cast<ComboItem>().First(l => l.Value == "fr-FR");
+            });
+            Assert.Equal("fr-FR", Ui.Run(() => SettingsData.Default().Culture));
+            // No French text exists: the screens fall back to English.
+            Assert.Equal(Device.Text("Standard_Close"), Ui.Run(() => Ui.Field<Button>(settings, "btnClose").Text));
+            Assert.Equal("Close", Device.Text("Standard_Close"));
+        }
+
+        [Fact]
+        public void TheDiagnosisStopsAtTheFirstFailingStage()
+        {
+            Ui.Call(Page<SettingsTest>(), "picIcon_Click", null, EventArgs.Empty);
+            ConnectionTest test = Device.Top<ConnectionTest>();
+            Ui.Call(test, "picStart_Click", null, EventArgs.Empty);
+            string status = Ui.Run(() => Ui.Field<Label>(test, "lblStatus").Text);
+            // This machine has a network but reaches no public site, so the second stage fails.
+            Assert.Equal(Device.Text("Gateway_Connection_Test2"), status);
+            Assert.Equal("4/5", Ui.Run(() => Ui.Field<Label>(test, "lblProgress").Text));
+        }
+
+        [Fact]
+        public void TheVersidProbePortIsChosenFromTheList()
+        {
+            Ui.Run(() =>
+            {
+                ComboBox ports = Ui.Field<ComboBox>(Page<ProbePort>(), "cboProbePortList");
+                ports.SelectedItem = ports.Items.Cast<ComboItem>().First(p => p.Value == "COM3");
+            });
+            Assert.Equal("COM3", Ui.Run(() => SettingsData.Default().ProbePort));
+        }
+
+        [Fact]
+        public void SslIsSwitchedOffAndOnAgain()
+        {
+            SSL ssl = Page<SSL>();
+            Ui.Run(() => Ui.Field<RadioButton>(ssl, "rbOff").Checked = true);
+            Assert.False(Ui.Run(() => SettingsData.Default().UseSSL));
+            Ui.Run(() => Ui.Field<RadioButton>(ssl, "rbOn").Checked = true);
+            Assert.True(Ui.Run(() => SettingsData.Default().UseSSL));
+        }
+    }
+}
