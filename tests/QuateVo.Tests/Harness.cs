@@ -67,6 +67,13 @@ namespace QuateVo.Tests
             return result;
         }
 
+        /// <summary>Queues the action on the UI thread without waiting, as a modal dialog needs.</summary>
+        public static void Post(Action action)
+        {
+            Start();
+            marshal.BeginInvoke(action);
+        }
+
         public static void Run(Action action)
         {
             Run(() => { action(); return 0; });
