@@ -135,7 +135,7 @@ namespace QuateVo.Tests
             throw new MissingFieldException(name);
         }
 
-        /// <summary>Closes the message boxes shown so far and returns their captions.</summary>
+        /// <summary>Closes the message boxes shown so far and returns them as "caption: text".</summary>
         public static List<string> CloseMessageBoxes()
         {
             return Run(() =>
@@ -145,7 +145,7 @@ namespace QuateVo.Tests
                 {
                     if (f.GetType().Name == "MessageBoxForm")
                     {
-                        captions.Add(f.Text);
+                        captions.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
                         f.Close();
                     }
                 }

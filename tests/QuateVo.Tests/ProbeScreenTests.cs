@@ -82,12 +82,12 @@ namespace QuateVo.Tests
         {
             SettingsForm settings = OpenSettings();
             Ui.Post(() => Ui.Call(Page<TORLANORProbeSetup>(settings), "picIcon_Click", null, EventArgs.Empty));
-            Assert.True(Ui.WaitFor(() => Ui.CloseMessageBoxes().Contains("Probe Success")));
+            Assert.True(Ui.WaitFor(() => Ui.CloseMessageBoxes().Any(m => m.StartsWith("Probe Success"))));
             Assert.True(Ui.WaitFor(() => SettingsData.Default().TORLANORProbeAddress == BlueThermAddress));
 
             Environment.SetEnvironmentVariable("QUATEVO_BLUETHERM_PROBES", "");
             Ui.Post(() => Ui.Call(Page<TORLANORProbeSetup>(settings), "picIcon_Click", null, EventArgs.Empty));
-            Assert.True(Ui.WaitFor(() => Ui.CloseMessageBoxes().Contains("No Probes")));
+            Assert.True(Ui.WaitFor(() => Ui.CloseMessageBoxes().Any(m => m.StartsWith("No Probes"))));
             Assert.True(Ui.WaitFor(() => SettingsData.Default().TORLANORProbeAddress == long.MaxValue));
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using com.ralletro.sw.elmelin.app;
 using com.ralletro.sw.elmelin.app.Code;
@@ -160,6 +161,48 @@ namespace QuateVo.Tests
 
             Steps.Ok(sync);
             Assert.NotNull(Device.Top<Register>());
+        }
+    
+        [Fact]
+        public void TheSpeechIconShowsTheFullSyncStatus()
+        {
+            Synchronise sync = Steps.Synced();
+            string status = Ui.Run(() => Ui.Field<Label>(sync, "lblPendingText").Text);
+            Ui.Post(() => Ui.Call(sync, "speechIcon_Click", null, EventArgs.Empty));
+            Assert.True(Ui.WaitFor(() => Ui.CloseMessageBoxes().Contains(": " + status)));
+            Assert.Equal(Device.Text("Synchronise_Sync_Complete"), status);
+        }
+
+        [Fact]
+        public void ClosingScanAssetLogsOutAndClosingSynchroniseEndsTheProgram()
+        {
+            ScanAsset scan = Steps.LoggedIn();
+            Ui.Call(scan, "btnClose_Click", null, EventArgs.Empty);
+            Synchronise sync = Device.Top<Synchronise>();
+            Assert.Same(sync, Device.Forms.Last());
+
+            Ui.Call(sync, "btnClose_Click", null, EventArgs.Empty);
+            Assert.Empty(Device.Forms);
+        }
+
+        [Fact]
+        public void TheRedSyncButtonGoesBackToSynchronise()
+        {
+            ScanAsset scan = Steps.LoggedIn();
+            Ui.Call(scan, "picNew_Click", null, EventArgs.Empty);
+            Ui.Call(Device.Top<AddNew>(), "picLocation_Click", null, EventArgs.Empty);
+            AddLocation add = Device.Top<AddLocation>();
+            Steps.Enter(add, "_ctrlName", "Yard");
+            Steps.Save(add);
+
+            AddNew addNew = Device.Top<AddNew>();
+            Ui.Call(addNew, "CheckSyncStatus");
+            var menu = Ui.Field<com.ralletro.sw.elmelin.app.UserControls.TopMenu>(addNew, "_topMenu");
+            Assert.True(Ui.Run(() => menu.DisplaySyncWarning));
+            Ui.Call(menu, "btnSync_Click", null, EventArgs.Empty);
+            Assert.Equal(Device.Text("QuateVoForm_Sync_Title", "QuateVoForm_Sync_Message"), Device.Message(addNew));
+            Steps.Ok(addNew);
+            Assert.IsType<Synchronise>(Device.Forms.Last());
         }
     }
 }
