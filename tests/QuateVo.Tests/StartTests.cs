@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using com.ralletro.sw.elmelin.app;
 using com.ralletro.sw.elmelin.app.Code;
@@ -30,6 +31,42 @@ namespace QuateVo.Tests
             Ui.Call(register, "picSkip_Click", null, System.EventArgs.Empty);
             Assert.True(Ui.Run(() => SettingsData.Default().IsRegistered));
             Assert.NotNull(Device.Top<Synchronise>());
+        }
+    
+        private static bool Window(string name)
+        {
+            using (var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "search --onlyvisible --name \"^" + name + "$\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string found = xdotool.StandardOutput.ReadToEnd();
+                xdotool.WaitForExit();
+                return found.Trim().Length > 0;
+            }
+        }
+
+        [Fact]
+        public void StartingWithAClockBefore20October2014ShowsAWarningFirst()
+        {
+            string exe = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Register).Assembly.Location), "QuateVo.exe");
+            var start = new System.Diagnostics.ProcessStartInfo("faketime", "\"2014-01-01 10:00:00\" mono \"" + exe + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["QUATEVO_APPDATA"] = Environment.GetEnvironmentVariable("QUATEVO_APPDATA");
+            using (var program = System.Diagnostics.Process.Start(start))
+            {
+                try
+                {
+                    bool warned = false;
+                    for (int i = 0; i < 100 && !warned; i++)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                        warned = Window("OK");
+                    }
+                    Assert.True(warned);
+                    Assert.False(Window("QuateVo") || Window("Register"));
+                }
+                finally
+                {
+                    program.Kill();
+                }
+            }
         }
     }
 }
