@@ -26,18 +26,6 @@ namespace QuateVo.Tests
             scan = Steps.LoggedIn();
         }
 
-        private static int Saved(string sql)
-        {
-            string file = Path.Combine(Environment.GetEnvironmentVariable("QUATEVO_APPDATA"), "PrivaZo", "ElmeLin", "savedata.dat");
-            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
-            using (var adapter = new System.Data.SQLite.SQLiteDataAdapter(sql, conn))
-            {
-                var table = new System.Data.DataTable();
-                adapter.Fill(table);
-                return table.Rows.Count;
-            }
-        }
-
         private AssetInfo OpenInfo(string barcode)
         {
             Steps.GoTo(scan, barcode);
@@ -63,8 +51,8 @@ namespace QuateVo.Tests
             Assert.Equal("Walk-in Fridge 2", Device.Query("select name from asset where id = 1").Rows[0][0]);
             Assert.Equal(2L, Convert.ToInt64(Device.Query("select location_id from asset where id = 1").Rows[0][0]));
             Assert.Equal("1500", Device.Query("select attributetext from assetattributedetail where asset_id = 1 and assetattributedefinition_id = 1").Rows[0][0]);
-            Assert.Equal(1, Saved("select * from handheldassetv2 where id = 1 and name = 'Walk-in Fridge 2' and uploaded = 'false'"));
-            Assert.Equal(1, Saved("select * from handheldassetattributedetail where asset_id = 1 and attributeText = '1500'"));
+            Assert.Equal(1, Device.Saved("select * from handheldassetv2 where id = 1 and name = 'Walk-in Fridge 2' and uploaded = 'false'"));
+            Assert.Equal(1, Device.Saved("select * from handheldassetattributedetail where asset_id = 1 and attributeText = '1500'"));
         }
 
         [Fact]
@@ -113,7 +101,7 @@ namespace QuateVo.Tests
             var row = Device.Query("select * from asset where barcode = 'HF0500'").Rows[0];
             Assert.Equal("Blast Chiller", row["name"]);
             Assert.Equal(1L, Convert.ToInt64(row["is_new"]));
-            Assert.Equal(1, Saved("select * from handheldassetv2 where barcode = 'HF0500' and id < 0 and assettype_id = 1 and location_id = 2"));
+            Assert.Equal(1, Device.Saved("select * from handheldassetv2 where barcode = 'HF0500' and id < 0 and assettype_id = 1 and location_id = 2"));
             Assert.NotNull(Device.Top<AssetForm>());
         }
 
@@ -134,7 +122,7 @@ namespace QuateVo.Tests
             var row = Device.Query("select * from asset where barcode = 'HF0004'").Rows;
             Assert.Equal(1, row.Count);
             Assert.Equal(2L, Convert.ToInt64(row[0]["assettype_id"]));
-            Assert.Equal(1, Saved("select * from handheldassetv2 where barcode = 'HF0004' and oldassetid = 4 and assettype_id = 2"));
+            Assert.Equal(1, Device.Saved("select * from handheldassetv2 where barcode = 'HF0004' and oldassetid = 4 and assettype_id = 2"));
         }
 
         [Fact]
@@ -163,7 +151,7 @@ namespace QuateVo.Tests
             Steps.Enter(add, "_ctrlName", "Freezer Bay");
             Steps.Save(add);
             Assert.Equal(3L, Convert.ToInt64(Device.Query("select parentLocation_id from location where name = 'Freezer Bay'").Rows[0][0]));
-            Assert.Equal(1, Saved("select * from handheldlocation where name = 'Freezer Bay' and parentLocation_id = 3 and id < 0"));
+            Assert.Equal(1, Device.Saved("select * from handheldlocation where name = 'Freezer Bay' and parentLocation_id = 3 and id < 0"));
         }
 
         [Fact]
@@ -188,7 +176,7 @@ namespace QuateVo.Tests
             Ui.Run(() => Ui.Field<ListPanel>(test, "lpOptions").Controls.Cast<SimpleListItem>().First(o => o.ItemText == "Closes").IsSelected = true);
             Steps.Save(test);
             Steps.Save(asset);
-            Assert.Equal(1, Saved("select * from handhelddocument where filename = '" + Path.GetFileName(photo) + "' and description = 'Hinge photo' and length(bytes) = 4"));
+            Assert.Equal(1, Device.Saved("select * from handhelddocument where filename = '" + Path.GetFileName(photo) + "' and description = 'Hinge photo' and length(bytes) = 4"));
         }
     }
 }

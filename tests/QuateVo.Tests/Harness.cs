@@ -198,7 +198,18 @@ namespace QuateVo.Tests
         /// <summary>A query on the device's client data file, ixrovan.dat.</summary>
         public static System.Data.DataTable Query(string sql)
         {
-            string file = Path.Combine(Environment.GetEnvironmentVariable("QUATEVO_APPDATA"), "PrivaZo", "ElmeLin", "ixrovan.dat");
+            return Query("ixrovan.dat", sql);
+        }
+
+        /// <summary>How many rows a query finds in the work saved on the device, savedata.dat.</summary>
+        public static int Saved(string sql)
+        {
+            return Query("savedata.dat", sql).Rows.Count;
+        }
+
+        private static System.Data.DataTable Query(string dataFile, string sql)
+        {
+            string file = Path.Combine(Environment.GetEnvironmentVariable("QUATEVO_APPDATA"), "PrivaZo", "ElmeLin", dataFile);
             using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
             using (var adapter = new System.Data.SQLite.SQLiteDataAdapter(sql, conn))
             {

@@ -58,7 +58,6 @@ namespace QuateVo.Tests
             TestForm test = CoreTemperature();
             Assert.True(Ui.WaitFor(() => Result(test) == "100.0"), Result(test));
 
-            Ui.Run(() => Ui.Field<ProbeCountdown>(test, "probeCountdown")).ToString();
             Ui.Call(Ui.Field<ProbeCountdown>(test, "probeCountdown"), "CaptureNow_Button_Click", null, EventArgs.Empty);
             Assert.Equal(100.0, Ui.Run(() => test.Test.ResultNumber), 1);
             Assert.True(Ui.Run(() => test.Test.ProbeCaptured));

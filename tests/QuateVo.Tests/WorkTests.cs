@@ -25,18 +25,6 @@ namespace QuateVo.Tests
             scan = Steps.LoggedIn();
         }
 
-        private static int Saved(string sql)
-        {
-            string file = Path.Combine(Environment.GetEnvironmentVariable("QUATEVO_APPDATA"), "PrivaZo", "ElmeLin", "savedata.dat");
-            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
-            using (var adapter = new System.Data.SQLite.SQLiteDataAdapter(sql, conn))
-            {
-                var table = new System.Data.DataTable();
-                adapter.Fill(table);
-                return table.Rows.Count;
-            }
-        }
-
         [Fact]
         public void AKeyedBarcodeOpensItsAssetWithItsTests()
         {
@@ -162,8 +150,8 @@ namespace QuateVo.Tests
             Steps.Save(text);
 
             Steps.Save(asset);
-            Assert.Equal(5, Saved("select * from handheldresult where assetId = 1"));
-            Assert.Equal(1, Saved("select * from handheldresult where assetId = 1 and testId = 5 and resultNumber = 37.4"));
+            Assert.Equal(5, Device.Saved("select * from handheldresult where assetId = 1"));
+            Assert.Equal(1, Device.Saved("select * from handheldresult where assetId = 1 and testId = 5 and resultNumber = 37.4"));
             Assert.Empty(Device.Query("select * from testschedule where asset_id = 1 and test_id in (1, 2)").Rows);
             Ui.Call(scan, "CheckSyncStatus"); // as on returning to the screen
             Assert.True(Ui.Run(() => Ui.Field<TopMenu>(scan, "_topMenu").DisplaySyncWarning));
@@ -221,7 +209,7 @@ namespace QuateVo.Tests
             Steps.Save(test);
             Steps.Save(asset);
 
-            Assert.Equal(1, Saved("select * from handheldresultnote where watchUserList = '3' and immediateActionRequired = 1 and text like '%Hinge stiff%engineer visit'"));
+            Assert.Equal(1, Device.Saved("select * from handheldresultnote where watchUserList = '3' and immediateActionRequired = 1 and text like '%Hinge stiff%engineer visit'"));
         }
 
         [Fact]
