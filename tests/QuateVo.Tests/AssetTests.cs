@@ -128,9 +128,7 @@ namespace QuateVo.Tests
         [Fact]
         public void ALocationIsAddedUnderTheParentPickedFromTheTree()
         {
-            Ui.Call(scan, "picNew_Click", null, EventArgs.Empty);
-            Ui.Call(Device.Top<AddNew>(), "picLocation_Click", null, EventArgs.Empty);
-            AddLocation add = Device.Top<AddLocation>();
+            AddLocation add = Steps.OpenAddLocation(scan);
 
             Steps.Enter(add, "_ctrlName", new string('x', 101));
             Steps.Save(add);

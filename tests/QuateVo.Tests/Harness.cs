@@ -304,6 +304,28 @@ namespace QuateVo.Tests
             return Device.Top<ScanAsset>();
         }
 
+        /// <summary>ScanAsset's Add New, then Location.</summary>
+        public static AddLocation OpenAddLocation(ScanAsset scan)
+        {
+            Ui.Call(scan, "picNew_Click", null, EventArgs.Empty);
+            Ui.Call(Device.Top<AddNew>(), "picLocation_Click", null, EventArgs.Empty);
+            return Device.Top<AddLocation>();
+        }
+
+        /// <summary>Settings, from the top menu of the start screen.</summary>
+        public static com.ralletro.sw.elmelin.app.Settings OpenSettings()
+        {
+            Register start = (Register)Ui.Run(() => FormHelper.GetStartUpForm());
+            Ui.Call(Ui.Field<TopMenu>(start, "_topMenu"), "btnSettings_Click", null, EventArgs.Empty);
+            return Device.Top<com.ralletro.sw.elmelin.app.Settings>();
+        }
+
+        /// <summary>The settings page of a type on the Settings screen.</summary>
+        public static T SettingsPage<T>(com.ralletro.sw.elmelin.app.Settings settings)
+        {
+            return Ui.Run(() => Ui.Field<com.ralletro.sw.elmelin.app.Controls.ListPanel>(settings, "lpSettings").Controls.OfType<T>().Single());
+        }
+
         /// <summary>Keys a barcode on ScanAsset and goes to it.</summary>
         public static void GoTo(ScanAsset scan, string barcode)
         {

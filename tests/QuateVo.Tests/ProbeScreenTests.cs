@@ -34,18 +34,6 @@ namespace QuateVo.Tests
             return Steps.OpenTest(Device.Top<Asset>(), "Core temperature");
         }
 
-        private static SettingsForm OpenSettings()
-        {
-            Register start = (Register)Ui.Run(() => FormHelper.GetStartUpForm());
-            Ui.Call(Ui.Field<TopMenu>(start, "_topMenu"), "btnSettings_Click", null, EventArgs.Empty);
-            return Device.Top<SettingsForm>();
-        }
-
-        private static T Page<T>(SettingsForm settings)
-        {
-            return Ui.Run(() => Ui.Field<ListPanel>(settings, "lpSettings").Controls.OfType<T>().Single());
-        }
-
         private static string Result(TestForm test)
         {
             return Ui.Run(() => Ui.Field<TextBox>(test, "txtResult").Text);
@@ -79,13 +67,13 @@ namespace QuateVo.Tests
         [Fact]
         public void ScanningPairsTheOneProbeFoundOrSaysNoneWasFound()
         {
-            SettingsForm settings = OpenSettings();
-            Ui.Post(() => Ui.Call(Page<TORLANORProbeSetup>(settings), "picIcon_Click", null, EventArgs.Empty));
+            SettingsForm settings = Steps.OpenSettings();
+            Ui.Post(() => Ui.Call(Steps.SettingsPage<TORLANORProbeSetup>(settings), "picIcon_Click", null, EventArgs.Empty));
             Assert.True(Ui.WaitFor(() => Ui.CloseMessageBoxes().Any(m => m.StartsWith("Probe Success"))));
             Assert.True(Ui.WaitFor(() => SettingsData.Default().TORLANORProbeAddress == BlueThermAddress));
 
             Environment.SetEnvironmentVariable("QUATEVO_BLUETHERM_PROBES", "");
-            Ui.Post(() => Ui.Call(Page<TORLANORProbeSetup>(settings), "picIcon_Click", null, EventArgs.Empty));
+            Ui.Post(() => Ui.Call(Steps.SettingsPage<TORLANORProbeSetup>(settings), "picIcon_Click", null, EventArgs.Empty));
             Assert.True(Ui.WaitFor(() => Ui.CloseMessageBoxes().Any(m => m.StartsWith("No Probes"))));
             Assert.True(Ui.WaitFor(() => SettingsData.Default().TORLANORProbeAddress == long.MaxValue));
         }
@@ -94,8 +82,8 @@ namespace QuateVo.Tests
         public void CalibrationShowsRawAndCalibratedReadingsAndSavesTheOffset()
         {
             Ui.Run(() => SettingsData.Default().ProbePort = "COM3");
-            SettingsForm settings = OpenSettings();
-            Ui.Call(Page<ProbeCalibration>(settings), "picIcon_Click", null, EventArgs.Empty);
+            SettingsForm settings = Steps.OpenSettings();
+            Ui.Call(Steps.SettingsPage<ProbeCalibration>(settings), "picIcon_Click", null, EventArgs.Empty);
             SetProbeCalibration calibration = Device.Top<SetProbeCalibration>();
             Ui.Run(() => Ui.Field<TextBox>(calibration, "offset_txt").Text = "0.7");
             Assert.True(Ui.WaitFor(() => Ui.Field<TextBox>(calibration, "calibVal_txt").Text == "100.7"));
@@ -109,8 +97,8 @@ namespace QuateVo.Tests
         public void TheProbeDetailsScreenShowsTheLiveProbe()
         {
             Ui.Run(() => SettingsData.Default().TORLANORProbeAddress = BlueThermAddress);
-            SettingsForm settings = OpenSettings();
-            Ui.Call(Page<TORLANORProbeInfo>(settings), "picIcon_Click", null, EventArgs.Empty);
+            SettingsForm settings = Steps.OpenSettings();
+            Ui.Call(Steps.SettingsPage<TORLANORProbeInfo>(settings), "picIcon_Click", null, EventArgs.Empty);
             Form1 details = Device.Top<Form1>();
             Assert.True(Ui.WaitFor(() => Ui.Field<TextBox>(details, "probe1ReadingTextBox").Text.StartsWith("4.3")));
             Assert.Equal("100%", Ui.Run(() => Ui.Field<TextBox>(details, "batteryLevelTextBox").Text));

@@ -21,20 +21,13 @@ namespace QuateVo.Tests
         public SettingsTests()
         {
             Device.Fresh();
-            Register start = (Register)Ui.Run(() => FormHelper.GetStartUpForm());
-            Ui.Call(Ui.Field<TopMenu>(start, "_topMenu"), "btnSettings_Click", null, EventArgs.Empty);
-            settings = Device.Top<SettingsForm>();
-        }
-
-        private T Page<T>()
-        {
-            return Ui.Run(() => Ui.Field<ListPanel>(settings, "lpSettings").Controls.OfType<T>().Single());
+            settings = Steps.OpenSettings();
         }
 
         [Fact]
         public void TheTaskDisplayModeIsChosenOnSelectTaskDisplay()
         {
-            Ui.Call(Page<TaskDisplay>(), "picIcon_Click", null, EventArgs.Empty);
+            Ui.Call(Steps.SettingsPage<TaskDisplay>(settings), "picIcon_Click", null, EventArgs.Empty);
             SelectTaskDisplay select = Device.Top<SelectTaskDisplay>();
             Ui.Call(select, "sliThreeLine_ItemClicked", null, EventArgs.Empty);
             Assert.Equal("3", Ui.Run(() => SettingsData.Default().TaskDisplayMode));
@@ -47,7 +40,7 @@ namespace QuateVo.Tests
         {
             Ui.Run(() =>
             {
-                ComboBox languages = Ui.Field<ComboBox>(Page<Language>(), "cboLanguages");
+                ComboBox languages = Ui.Field<ComboBox>(Steps.SettingsPage<Language>(settings), "cboLanguages");
                 languages.SelectedItem = languages.Items.Cast<ComboItem>().First(l => l.Value == "fr-FR");
             });
             Assert.Equal("fr-FR", Ui.Run(() => SettingsData.Default().Culture));
@@ -59,7 +52,7 @@ namespace QuateVo.Tests
         [Fact]
         public void TheDiagnosisStopsAtTheFirstFailingStage()
         {
-            Ui.Call(Page<SettingsTest>(), "picIcon_Click", null, EventArgs.Empty);
+            Ui.Call(Steps.SettingsPage<SettingsTest>(settings), "picIcon_Click", null, EventArgs.Empty);
             ConnectionTest test = Device.Top<ConnectionTest>();
             Ui.Call(test, "picStart_Click", null, EventArgs.Empty);
             string status = Ui.Run(() => Ui.Field<Label>(test, "lblStatus").Text);
@@ -73,7 +66,7 @@ namespace QuateVo.Tests
         {
             Ui.Run(() =>
             {
-                ComboBox ports = Ui.Field<ComboBox>(Page<ProbePort>(), "cboProbePortList");
+                ComboBox ports = Ui.Field<ComboBox>(Steps.SettingsPage<ProbePort>(settings), "cboProbePortList");
                 ports.SelectedItem = ports.Items.Cast<ComboItem>().First(p => p.Value == "COM3");
             });
             Assert.Equal("COM3", Ui.Run(() => SettingsData.Default().ProbePort));
@@ -82,7 +75,7 @@ namespace QuateVo.Tests
         [Fact]
         public void SslIsSwitchedOffAndOnAgain()
         {
-            SSL ssl = Page<SSL>();
+            SSL ssl = Steps.SettingsPage<SSL>(settings);
             Ui.Run(() => Ui.Field<RadioButton>(ssl, "rbOff").Checked = true);
             Assert.False(Ui.Run(() => SettingsData.Default().UseSSL));
             Ui.Run(() => Ui.Field<RadioButton>(ssl, "rbOn").Checked = true);

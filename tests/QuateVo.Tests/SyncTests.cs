@@ -114,9 +114,7 @@ namespace QuateVo.Tests
             Steps.Save(test);
             Steps.Save(asset);
 
-            Ui.Call(scan, "picNew_Click", null, EventArgs.Empty);
-            Ui.Call(Device.Top<AddNew>(), "picLocation_Click", null, EventArgs.Empty);
-            AddLocation addLocation = Device.Top<AddLocation>();
+            AddLocation addLocation = Steps.OpenAddLocation(scan);
             Steps.Enter(addLocation, "_ctrlName", room);
             Steps.Enter(addLocation, "_ctrlParentLocation", "1");
             Steps.Save(addLocation);
@@ -148,9 +146,7 @@ namespace QuateVo.Tests
         public void AnUploadFromAnUnregisteredHandheldOpensRegisterAgain()
         {
             ScanAsset scan = Steps.LoggedIn();
-            Ui.Call(scan, "picNew_Click", null, EventArgs.Empty);
-            Ui.Call(Device.Top<AddNew>(), "picLocation_Click", null, EventArgs.Empty);
-            AddLocation addLocation = Device.Top<AddLocation>();
+            AddLocation addLocation = Steps.OpenAddLocation(scan);
             Steps.Enter(addLocation, "_ctrlName", "Loading Bay");
             Steps.Save(addLocation);
 
@@ -189,9 +185,7 @@ namespace QuateVo.Tests
         public void TheRedSyncButtonGoesBackToSynchronise()
         {
             ScanAsset scan = Steps.LoggedIn();
-            Ui.Call(scan, "picNew_Click", null, EventArgs.Empty);
-            Ui.Call(Device.Top<AddNew>(), "picLocation_Click", null, EventArgs.Empty);
-            AddLocation add = Device.Top<AddLocation>();
+            AddLocation add = Steps.OpenAddLocation(scan);
             Steps.Enter(add, "_ctrlName", "Yard");
             Steps.Save(add);
 
