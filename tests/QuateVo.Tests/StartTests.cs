@@ -47,7 +47,7 @@ namespace QuateVo.Tests
         public void StartingWithAClockBefore20October2014ShowsAWarningFirst()
         {
             string exe = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Register).Assembly.Location), "QuateVo.exe");
-            var start = new System.Diagnostics.ProcessStartInfo("faketime", "\"2014-01-01 10:00:00\" mono \"" + exe + "\"") { UseShellExecute = false };
+            var start = new System.Diagnostics.ProcessStartInfo("faketime", "\"2014-01-01 10:00:00\" mono \"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["QUATEVO_APPDATA"] = Environment.GetEnvironmentVariable("QUATEVO_APPDATA");
             using (var program = System.Diagnostics.Process.Start(start))
             {
