@@ -7,8 +7,8 @@ namespace com.ralletro.sw.elmelin.gateway
     class ConnectionConfig
     {
         // The setting QUATEVO_SYNC_HOST points the client at another server host, such as this machine.
-        internal static string IXROVAN_URL = (Environment.GetEnvironmentVariable("QUATEVO_SYNC_HOST") ?? "www.sync-server.example") + "/seam/resource/rest/v7/sync";
         internal static string IXROVAN_BASEURL = Environment.GetEnvironmentVariable("QUATEVO_SYNC_HOST") ?? "www.sync-server.example";
+        internal static string IXROVAN_URL = IXROVAN_BASEURL + "/seam/resource/rest/v7/sync";
 
         internal const string PROTOCOL_STANDARD = "http://";
         internal const string PROTOCOL_SSL = "https://";
