@@ -123,6 +123,12 @@ namespace QuateVo.Tests
             Assert.Equal(1, row.Count);
             Assert.Equal(2L, Convert.ToInt64(row[0]["assettype_id"]));
             Assert.Equal(1, Device.Saved("select * from handheldassetv2 where barcode = 'HF0004' and oldassetid = 4 and assettype_id = 2"));
+
+            // The replaced asset's screens are gone: Cancel on the new Asset screen goes back to ScanAsset.
+            AssetForm replaced = Device.Top<AssetForm>();
+            Assert.Equal(new QuateVoForm[] { scan, replaced }, Device.Forms.Skip(Device.Forms.IndexOf(scan)));
+            Ui.Call(replaced, "btnCancel_Click", null, EventArgs.Empty);
+            Assert.Same(scan, Device.Forms.Last());
         }
 
         [Fact]

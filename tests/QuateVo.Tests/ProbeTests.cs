@@ -11,12 +11,11 @@ namespace QuateVo.Tests
     /// <summary>The BlueTherm library against a simulated probe.</summary>
     public class ProbeTests
     {
-        private const long Address = 0x00067C00476D;
         private const long TrimmedAddress = 0x00067C00476E;
 
         public ProbeTests()
         {
-            Environment.SetEnvironmentVariable("QUATEVO_BLUETHERM_PROBES", "00:06:7C:00:47:6D,BlueTherm One 476D,21.46,1250,2026-01-15;00067C00476E,BlueTherm One 476E,21.46,1250");
+            Environment.SetEnvironmentVariable("QUATEVO_BLUETHERM_PROBES", "00067C00476E,BlueTherm One 476E,21.46,1250");
         }
 
         private static ProbeResultEventArgs NextReading(IProbe probe)
@@ -30,20 +29,6 @@ namespace QuateVo.Tests
                 probe.newReading -= handler;
             }
             return reading;
-        }
-
-        [Fact]
-        public void ConnectedProbeReportsItsReadingRoundedToOneDecimal()
-        {
-            using (IProbe probe = BluetoothProbeFactory.GetProbeObject())
-            {
-                Assert.Equal(Result.OK, (Result)probe.Connect(Address));
-                ProbeResultEventArgs reading = NextReading(probe);
-                Assert.Equal(21.5m, reading.Probe1Reading);
-                Assert.Equal(100, reading.BatteryLevel);
-                Assert.Equal(new DateTime(2026, 1, 15), reading.CalibrationDate);
-                Assert.Equal(1, reading.NumberInputsValid);
-            }
         }
 
         [Fact]

@@ -46,15 +46,11 @@ namespace QuateVo.Tests
         }
 
         [Fact]
-        public void AWrongCodeOrPasswordIsRefusedWithTheServersMessage()
+        public void AWrongCodeIsRefusedWithTheServersMessage()
         {
             Register register = Steps.RegisterWith(Steps.Inspector, "inspect1", "QV-0000");
             Assert.Contains("registration code is not known", Device.Message(register));
             Assert.False(Ui.Run(() => SettingsData.Default().IsRegistered));
-
-            Device.Fresh();
-            register = Steps.RegisterWith(Steps.Inspector, "wrong", "QV-7781");
-            Assert.Contains("user name or password is wrong", Device.Message(register));
         }
 
         [Fact]

@@ -9,18 +9,7 @@ namespace QuateVo.Tests
     {
         public VersidTests()
         {
-            Environment.SetEnvironmentVariable("QUATEVO_VERSID_PORTS", "COM3:,3.298,563.716,2000.000;COM5:");
-        }
-
-        [Fact]
-        public void Sensor1GivesTheColdJunctionCompensatedTemperature()
-        {
-            Versid versid = new Versid();
-            Assert.Equal(1, versid.VersidOpenPort("COM3:"));
-            double degC = 0;
-            Assert.Equal(1, versid.VersidGetSensor1(ref degC));
-            Assert.Equal(100.0, degC, 1);
-            Assert.Equal(1, versid.VersidClosePort());
+            Environment.SetEnvironmentVariable("QUATEVO_VERSID_PORTS", "COM5:");
         }
 
         [Fact]

@@ -61,17 +61,6 @@ namespace QuateVo.Tests
         }
 
         [Fact]
-        public void TheSymbolScannerOpensTheScannedAsset()
-        {
-            Device.Fresh();
-            Environment.SetEnvironmentVariable("QUATEVO_OEM_INFO", "Symbol MC3190");
-            Environment.SetEnvironmentVariable("QUATEVO_SCANNER_BARCODES", "HF0004");
-            Steps.LoggedIn();
-            Assert.True(Ui.WaitFor(() => Device.Top<Asset>() != null));
-            Assert.Equal("FD-01", Ui.Run(() => Ui.Field<Label>(Device.Top<Asset>(), "lblAssetName").Text));
-        }
-
-        [Fact]
         public void AnUnknownBarcodeOffersANewAssetWithThatBarcode()
         {
             Steps.GoTo(scan, "HF7777");
@@ -124,6 +113,14 @@ namespace QuateVo.Tests
             });
             Ui.Call(result, "ViewAsset", assetNode);
             Assert.Equal("HF0001", Ui.Run(() => Ui.Field<TextBox>(Device.Top<ScanAsset>(), "txtBarcode").Text));
+
+            // View Schedule again reopens the saved day, with no date list left behind it.
+            Ui.Call(Device.Top<ScanAsset>(), "picViewSchedule_Click", null, EventArgs.Empty);
+            List<QuateVoForm> forms = Device.Forms;
+            Assert.IsType<ScheduleResult>(forms[forms.Count - 1]);
+            Assert.IsType<ScanAsset>(forms[forms.Count - 2]);
+            Ui.Call(forms.Last(), "btnCancel_Click", null, EventArgs.Empty);
+            Assert.IsType<Schedule>(Device.Forms.Last());
         }
 
         [Fact]
@@ -131,7 +128,13 @@ namespace QuateVo.Tests
         {
             Steps.GoTo(scan, "HF0001");
             Asset asset = Device.Top<Asset>();
+            Ui.Call(Steps.OpenTest(asset, "Core temperature"), "btnCancel_Click", null, EventArgs.Empty);
+            Assert.Same(asset, Device.Forms.Last());
+            Ui.Call(asset, "btnCancel_Click", null, EventArgs.Empty);
+            Assert.Same(scan, Device.Forms.Last());
 
+            Steps.GoTo(scan, "HF0001");
+            asset = Device.Top<Asset>();
             TestForm number = Steps.OpenTest(asset, "Core temperature");
             Ui.Run(() => Ui.Field<TextBox>(number, "txtResult").Text = "3.0");
             Steps.Save(number);

@@ -74,6 +74,10 @@ namespace com.ralletro.sw.elmelin.app
             replacement.Save();
             AssetData data = new AssetData();
             data.Delete(_asset.Id);
+            // The replaced asset's screens close, so Cancel on the new Asset screen goes back to
+            // where the user came from.
+            FormHelper.CloseForm("AssetInfo");
+            FormHelper.CloseForm("Asset");
 
             var assetForm = FormHelper.OpenForm<Asset>(false);
             assetForm.DisplayAsset(data.GetAssetbyId(replacement.Id), false);

@@ -73,16 +73,15 @@ namespace com.ralletro.sw.elmelin.app
         #region Overrides
 
         /// <summary>
-        /// Called when the form is closed to clean up component, dispose of form and controls
+        /// Called when the form is closed to clean up components; Close then disposes the form and controls
         /// </summary>
         /// <returns></returns>
         protected override bool CloseForm()
         {
-            // Versid capture is stopped before disposal so the timer stops and the port closes
-            // first.
+            // Versid capture is stopped before the form closes so the timer stops and the port
+            // closes first.
             stopVersidCapture();
             probeCountdown.Dispose();
-            Dispose();
             return true;
         }
 

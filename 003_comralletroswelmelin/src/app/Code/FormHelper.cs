@@ -39,7 +39,8 @@ namespace com.ralletro.sw.elmelin.app.Code
 			return OpenForm<T>(true);
 		}
 		/// <summary>
-		/// The show flag is ignored, and the form is always shown before it is registered.
+		/// The show flag is ignored, and the form is always shown before it is registered, unless
+		/// it closed itself while it was built (Schedule reopening the saved day).
 		/// </summary>
 		public static T OpenForm<T>(bool show) where T : QuateVoForm
 		{
@@ -47,9 +48,12 @@ namespace com.ralletro.sw.elmelin.app.Code
 			Cursor.Current = Cursors.WaitCursor;
 
 			form = (T)Activator.CreateInstance(typeof(T));
-			form.Show();
+			if (!form.IsDisposed)
+			{
+				form.Show();
 
-			RegisterForm((QuateVoForm)form);
+				RegisterForm((QuateVoForm)form);
+			}
 
 			Cursor.Current = Cursors.Default;
 
