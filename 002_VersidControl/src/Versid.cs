@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using OpenNETCF.IO.Serial;
 
 namespace VersidControl
@@ -155,6 +156,20 @@ namespace VersidControl
         {
             ClassInstanceCount--;
             SerialPort.Dispose();
+        }
+
+        /// <summary>
+        /// Disposing the component, as its container or form does, suppresses the finalizer, so
+        /// the port is released here instead.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ClassInstanceCount--;
+                SerialPort.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>
@@ -815,6 +830,8 @@ namespace VersidControl
                         exitFlag = false;
                         oldtime = currtime = Environment.TickCount;
                     }
+                    else
+                        currtime = Environment.TickCount;
                 }
                 else
                     currtime = Environment.TickCount;
@@ -891,20 +908,20 @@ namespace VersidControl
                     case ' ':
                         if (bufPlace > 0)
                         {
-                            string temp1 = new string(buf);
-                            value = Convert.ToDouble(temp1);
+                            string temp1 = new string(buf, 0, bufPlace);
+                            value = Convert.ToDouble(temp1, CultureInfo.InvariantCulture);
                             Numbers[numbersFound] = value;	// store the number as double
                             numbersFound++;
                             // bufPlace is reset, but buf is not cleared. The next token overwrites
-                            // it from the start and is NUL-terminated by the default branch.
+                            // it from the start, and only its own bufPlace characters are read.
                             bufPlace = 0;
                         }
                         break;
                     case '\r':
                         if (bufPlace > 0)
                         {
-                            string temp2 = new string(buf);
-                            value = Convert.ToDouble(temp2);
+                            string temp2 = new string(buf, 0, bufPlace);
+                            value = Convert.ToDouble(temp2, CultureInfo.InvariantCulture);
                             Numbers[numbersFound] = value;	// store the number as double
                             numbersFound++;
                             bufPlace = 0;
@@ -973,10 +990,9 @@ namespace VersidControl
             TxData[0] = 0x45;
             TxData[1] = Convert.ToByte(SensorMask);       // equals chr$
             TxData[2] = 0x0D;
-            SerialPort.Output = TxData;
-            // The count is cleared after Output is written. Any byte that arrives between the
-            // write and this line is dropped.
+            // The count is cleared before Output is written, so the reply's first bytes are kept.
             ioCount = 0;
+            SerialPort.Output = TxData;
             rc = ReadPort();
             if (rc > 0)
             {

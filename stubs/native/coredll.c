@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows CE system libraries that QuateVo calls through P/Invoke:
- * coredll.dll (SHGetSpecialFolderPath, SystemParametersInfo, SelectObject, DrawText) and
+ * coredll.dll (SHGetSpecialFolderPath, SystemParametersInfo, SelectObject, DeleteObject, DrawText) and
  * wininet.dll (InternetGetConnectedState). Built into libcoredll.so and mapped to those names by
  * the exe's config. Mono passes the strings as UTF-8 char*.
  *
@@ -80,6 +80,13 @@ void *SelectObject(void *hdc, void *object)
 {
     (void)hdc;
     return object;
+}
+
+/* Nothing is held for a handle here, so there is nothing to free. */
+int DeleteObject(void *object)
+{
+    (void)object;
+    return 1;
 }
 
 /*

@@ -169,7 +169,9 @@ namespace QuateVo.Tests
             Ui.Run(() => attach.PopulateForm(test.Test));
             string photo = Path.GetTempFileName();
             File.WriteAllBytes(photo, new byte[] { 1, 2, 3, 4 });
-            Ui.Call(attach, "AddFile", photo);
+            // A file that another program is reading can still be attached.
+            using (new FileStream(photo, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Ui.Call(attach, "AddFile", photo);
             var attachment = Ui.Run(() => Ui.Field<ListPanel>(attach, "lpFiles").Controls.Cast<Attachment>().Single());
             Ui.Call(attachment, "picNote_Click", null, EventArgs.Empty);
             UploadFileNote note = Device.Top<UploadFileNote>();

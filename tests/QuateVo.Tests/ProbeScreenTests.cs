@@ -57,6 +57,20 @@ namespace QuateVo.Tests
         }
 
         [Fact]
+        public void AVersidReadingOutOfRangeGivesTheKeypadBackAndTheFormClosesItsPort()
+        {
+            // 60 mV reads 1370 °C, what a readout gives with no thermocouple plugged in.
+            Environment.SetEnvironmentVariable("QUATEVO_VERSID_PORTS", "COM3,60,563.716,2000.000");
+            Ui.Run(() => SettingsData.Default().ProbePort = "COM3");
+            TestForm test = CoreTemperature();
+            Assert.True(Ui.WaitFor(() => Ui.Field<TextBox>(test, "txtResult").Enabled && Ui.Field<Control>(test, "npInput").Visible));
+
+            VersidControl.Versid versid = Ui.Field<VersidControl.Versid>(test, "versidControl");
+            Ui.Call(test, "btnCancel_Click", null, EventArgs.Empty);
+            Assert.Equal(0, Ui.Run(() => versid.VersidIsPortOpen()));
+        }
+
+        [Fact]
         public void APairedBlueThermProbeFillsTheResult()
         {
             Ui.Run(() => SettingsData.Default().TORLANORProbeAddress = BlueThermAddress);
@@ -81,15 +95,32 @@ namespace QuateVo.Tests
         [Fact]
         public void CalibrationShowsRawAndCalibratedReadingsAndSavesTheOffset()
         {
+            // The readout starts with no thermocouple (1370 °C) and gets one while the screen is open.
+            Environment.SetEnvironmentVariable("QUATEVO_VERSID_PORTS", "COM3,60,563.716,2000.000");
             Ui.Run(() => SettingsData.Default().ProbePort = "COM3");
             SettingsForm settings = Steps.OpenSettings();
             Ui.Call(Steps.SettingsPage<ProbeCalibration>(settings), "picIcon_Click", null, EventArgs.Empty);
             SetProbeCalibration calibration = Device.Top<SetProbeCalibration>();
+            Assert.True(Ui.WaitFor(() => Ui.Field<Label>(calibration, "probeInfo_lbl").Text == Device.Text("ProbeNotDetected")));
+            Ui.Run(() =>
+            {
+                VersidControl.Versid versid = Ui.Field<VersidControl.Versid>(calibration, "versidControl");
+                versid.VersidClosePort();
+                Environment.SetEnvironmentVariable("QUATEVO_VERSID_PORTS", "COM3,3.298,563.716,2000.000");
+                versid.VersidOpenPort("COM3");
+            });
             Ui.Run(() => Ui.Field<TextBox>(calibration, "offset_txt").Text = "0.7");
             Assert.True(Ui.WaitFor(() => Ui.Field<TextBox>(calibration, "calibVal_txt").Text == "100.7"));
             Assert.Equal("100.0", Ui.Run(() => Ui.Field<TextBox>(calibration, "uncalibVal_txt").Text));
 
-            Steps.Save(calibration);
+            // The keypad types a period on a device whose culture writes a comma.
+            Ui.Run(() =>
+            {
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try { Ui.Call(calibration, "btnSave_Click", null, EventArgs.Empty); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            });
             Assert.Equal(0.7, Ui.Run(() => SettingsData.Default().ProbeOffset));
         }
 

@@ -58,7 +58,15 @@ namespace QuateVo.Tests
             string status = Ui.Run(() => Ui.Field<Label>(test, "lblStatus").Text);
             // This machine has a network but reaches no public site, so the second stage fails.
             Assert.Equal(Device.Text("Gateway_Connection_Test2"), status);
-            Assert.Equal("4/5", Ui.Run(() => Ui.Field<Label>(test, "lblProgress").Text));
+            Assert.Equal("4/4", Ui.Run(() => Ui.Field<Label>(test, "lblProgress").Text));
+
+            // A port that refuses the connection is not reachable.
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int closedPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var testWebPort = typeof(com.ralletro.sw.elmelin.gateway.Connection).GetMethod("TestWebPort", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            Assert.False((bool)testWebPort.Invoke(null, new object[] { System.Net.IPAddress.Loopback, closedPort }));
         }
 
         [Fact]

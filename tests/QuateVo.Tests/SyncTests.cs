@@ -62,6 +62,11 @@ namespace QuateVo.Tests
 
             Assert.Equal(2, Ui.Run(() => Ui.Field<ComboBox>(sync, "cboClients").Items.Count));
             Assert.False(Ui.Run(() => Ui.Field<Panel>(sync, "pnlOpen").Visible));
+
+            // Data that holds no client leaves the list empty when the screen comes back.
+            Device.Query("delete from client");
+            Ui.Call(sync, "Synchronise_Activated", null, EventArgs.Empty);
+            Assert.Equal(0, Ui.Run(() => Ui.Field<ComboBox>(sync, "cboClients").Items.Count));
         }
 
         [Fact]

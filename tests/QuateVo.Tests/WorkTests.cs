@@ -33,6 +33,12 @@ namespace QuateVo.Tests
             var tests = Ui.Run(() => Ui.Field<List<SingleTest>>(asset, "_testList").Select(t => t.Test.TestName).ToList());
             Assert.Equal(6, tests.Count);
             Assert.Contains("Core temperature", tests);
+
+            // A computation test whose details did not come down leaves the asset open.
+            Ui.Call(asset, "btnCancel_Click", null, EventArgs.Empty);
+            Device.Query("delete from computationtesttype");
+            Steps.GoTo(scan, "HF0001");
+            Assert.Null(Device.Message(Device.Top<Asset>()));
         }
 
         [Fact]
@@ -91,6 +97,19 @@ namespace QuateVo.Tests
 
             Ui.Call(results, "assetItem_SelectAsset", null, new SingleAsset.SelectAssetEventArgs { AssetId = 1 });
             Assert.NotNull(Device.Top<Asset>());
+
+            // No fire door stands on the Main Site: an empty list that cannot be paged.
+            Ui.Call(Device.Top<Asset>(), "btnCancel_Click", null, EventArgs.Empty);
+            Ui.Call(results, "btnCancel_Click", null, EventArgs.Empty);
+            Ui.Run(() =>
+            {
+                ComboBox types = Ui.Field<ComboBox>(find, "cboAssetType");
+                types.SelectedItem = types.Items.Cast<ComboItem>().First(i => i.Name == "Fire Door");
+            });
+            Ui.Call(find, "btnFind_Click", null, EventArgs.Empty);
+            results = Device.Top<FindAssetResults>();
+            Assert.Equal(0, Ui.Run(() => Ui.Field<ListPanel>(results, "lpAssets").Controls.Count));
+            Assert.False(Ui.Run(() => Ui.Field<Button>(results, "btnPrevious").Enabled || Ui.Field<Button>(results, "btnNext").Enabled));
         }
 
         [Fact]
@@ -124,6 +143,18 @@ namespace QuateVo.Tests
         }
 
         [Fact]
+        public void ALocationUsersScheduleStartsAtTheirLocation()
+        {
+            Device.Fresh();
+            ScanAsset siteScan = Steps.LoggedIn("site@harbour.example", "site1");
+            Ui.Call(siteScan, "picViewSchedule_Click", null, EventArgs.Empty);
+            var today = Ui.Run(() => Ui.Field<ListPanel>(Device.Top<Schedule>(), "dateList").Controls.Cast<SingleDateScheduleSelect>().First(d => d.DisplayDate.Date == DateTime.Today));
+            Ui.Call(today, "dateString_click", null, EventArgs.Empty);
+            var top = Ui.Run(() => Ui.Field<TreeView>(Device.Top<ScheduleResult>(), "tvAssets").Nodes.Cast<TreeNode>().Select(n => n.Text).ToList());
+            Assert.Equal(new[] { "Cold Store" }, top);
+        }
+
+        [Fact]
         public void ResultsAreSavedAndTheirSchedulesRemoved()
         {
             Steps.GoTo(scan, "HF0001");
@@ -136,6 +167,10 @@ namespace QuateVo.Tests
             Steps.GoTo(scan, "HF0001");
             asset = Device.Top<Asset>();
             TestForm number = Steps.OpenTest(asset, "Core temperature");
+            Ui.Run(() => Ui.Field<TextBox>(number, "txtResult").Text = "-");
+            Steps.Save(number);
+            Assert.Equal(Device.Text("Standard_ValidationFail", "InvalidNumber"), Device.Message(number));
+            Steps.Ok(number);
             Ui.Run(() => Ui.Field<TextBox>(number, "txtResult").Text = "3.0");
             Steps.Save(number);
             Assert.Contains("37.4", Device.Message(asset));
@@ -149,6 +184,9 @@ namespace QuateVo.Tests
             Steps.Save(date);
 
             TestForm text = Steps.OpenTest(asset, "Engineer notes");
+            // The Print key is the Honeywell trigger; this device has no Honeywell scanner.
+            Ui.Call(text, "FreeTextTest_KeyDown", text, new KeyEventArgs(Keys.Print));
+            Ui.Call(text, "FreeTextTest_KeyUp", text, new KeyEventArgs(Keys.Print));
             Ui.Run(() => Ui.Field<TextBox>(text, "txtResult").Text = "Fan noisy");
             Steps.Save(text);
 

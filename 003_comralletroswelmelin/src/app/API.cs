@@ -37,15 +37,18 @@ namespace com.ralletro.sw.elmelin.app
             }
             catch (OperationFailureException)
             {
-                // No barcode module available.
+                // No barcode module available. The reader is dropped so a later call can retry.
+                myBarcode2 = null;
                 return false;
             }
             catch (InvalidRequestException)
             {
+                myBarcode2 = null;
                 return false;
             }
             catch (InvalidIndexerException)
             {
+                myBarcode2 = null;
                 return false;
             }
             // Barcode module detected!!!

@@ -68,9 +68,9 @@ namespace com.ralletro.sw.elmelin.app
             con.TestComplete += new EventHandler(con_TestComplete);
 
             lblStatus.Text = this.GetLocalisedText("ConnectionTest_StartMessage");
-            // This must match the 5 used in UpdateProgressValue. A Value above Maximum makes the
-            // ProgressBar throw.
-            pbProgress.Maximum = 5;
+            // This must match the count used in UpdateProgressValue. A Value above Maximum makes
+            // the ProgressBar throw.
+            pbProgress.Maximum = Connection.DIAGNOSTIC_TEST_COUNT;
 
             string message;
 
@@ -82,16 +82,16 @@ namespace com.ralletro.sw.elmelin.app
         }
 
         /// <summary>
-        /// Advances one step per TestComplete, shown as "n/5". The cap keeps extra events at 5/5
+        /// Advances one step per TestComplete, shown as "n/4". The cap keeps extra events at 4/4
         /// rather than pushing Value past Maximum.
         /// </summary>
         public void UpdateProgressValue(object sender, EventArgs e)
         {            
-            if (_testStatus < 5)
+            if (_testStatus < Connection.DIAGNOSTIC_TEST_COUNT)
             {
                 _testStatus += 1;
             }
-            lblProgress.Text = string.Format("{0}/{1}", _testStatus, 5);
+            lblProgress.Text = string.Format("{0}/{1}", _testStatus, Connection.DIAGNOSTIC_TEST_COUNT);
             pbProgress.Value = _testStatus;
             Application.DoEvents(); 
         }

@@ -261,7 +261,8 @@ namespace com.ralletro.sw.elmelin.app
         {
             AssetData assetData = new AssetData();
 
-            if (this.PageIndex < this.MaxPages)
+            // A search with no results still clears the list and updates the pager.
+            if (this.PageIndex < this.MaxPages || this.MaxPages == 0)
             {
                 lpAssets.Clear();
 

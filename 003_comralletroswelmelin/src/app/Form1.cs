@@ -34,9 +34,9 @@ namespace com.ralletro.sw.elmelin.app
         {
             InitializeComponent();
             _theProbe = TORLANOR.BlueTherm.BluetoothProbeFactory.GetProbeObject();           // Change to bluetooth probe
-            _theProbe.Connect(SettingsData.Default().TORLANORProbeAddress);
-            // The handler is attached only after Connect returns.
+            // The handler is attached before Connect, so no reading that comes early is lost.
             _theProbe.newReading += new TORLANOR.BlueTherm.ProbeResultDelegate(NewReading);
+            _theProbe.Connect(SettingsData.Default().TORLANORProbeAddress);
         }
 
         protected override void Dispose(bool disposing)

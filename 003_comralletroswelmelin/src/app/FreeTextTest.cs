@@ -279,10 +279,9 @@ namespace com.ralletro.sw.elmelin.app
             }
             else
             {
-                // Blocks an addition once current plus new text passes 254, e.g. 250 + 5 = 255 is
-                // refused; the newline added is not counted, so the box may still reach 256 and
-                // then fail the 255 check in ValidateText.
-                if (strCurrentText.Length + barcodeText.Length > 254)
+                // Blocks an addition once current text, the newline and the new text pass 255,
+                // the limit that ValidateText checks.
+                if (strCurrentText.Length + Environment.NewLine.Length + barcodeText.Length > 255)
                 {
                     MessageBox.Show("Exceed 255 characters, unable to add this barcode to the result.");
                 }
@@ -444,6 +443,10 @@ namespace com.ralletro.sw.elmelin.app
                     break;
 
                 case System.Windows.Forms.Keys.Print://Honeywell - Trigger Start
+                    // Without a Honeywell decoder (another device, or its setup failed) the key
+                    // does nothing.
+                    if (oDecodeAssembly == null)
+                        break;
                     // KeyDown is unhooked while the Print trigger is held so key repeat does not
                     // start overlapping Honeywell scans; KeyUp hooks it back.
                     this.KeyDown -= new KeyEventHandler(this.FreeTextTest_KeyDown);
@@ -472,6 +475,8 @@ namespace com.ralletro.sw.elmelin.app
                     break;
 
                 case System.Windows.Forms.Keys.Print://Honeywell - Trigger End
+                    if (oDecodeAssembly == null)
+                        break;
                     oDecodeAssembly.CancelScanBarcode();
                     // Must pair with the removal in KeyDown, or the handler is attached twice and
                     // runs twice for each key press.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using VersidControl;
 using BlueTherm_Library;
@@ -184,7 +185,7 @@ namespace com.ralletro.sw.elmelin.app
                 picAdd.Visible = false;
                     if (TypedTest.Completed && !TypedTest.CannotComplete)
                 {
-                    txtResult.Text = TypedTest.ResultNumber.ToString();
+                    txtResult.Text = TypedTest.ResultNumber.ToString(CultureInfo.InvariantCulture);
                 }
 
                 
@@ -311,9 +312,18 @@ namespace com.ralletro.sw.elmelin.app
                 {
                     valid = ValidateRequired(this.txtResult, this.GetLocalisedText("NumericTest_FriendlyName"));
 
+                    // The keypad types a period whatever the device culture; a lone "-" or "."
+                    // is not a number.
+                    double resultNumber = 0;
+                    if (valid && !Double.TryParse(txtResult.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out resultNumber))
+                    {
+                        valid = false;
+                        this.ShowMessage(this.GetLocalisedText("Standard_ValidationFail"), this.GetLocalisedText("InvalidNumber"));
+                    }
+
                     if (valid)
                     {
-                        TypedTest.ResultNumber = Convert.ToDouble(txtResult.Text);
+                        TypedTest.ResultNumber = resultNumber;
                         TypedTest.ProbeCaptured = this.isProbeResult;
                     }
                 }
@@ -362,9 +372,8 @@ namespace com.ralletro.sw.elmelin.app
                     return false;
                 }
 
-                // For multi tests only a positive aggregate blocks the save, so entries that
-                // aggregate to zero or below (for example an average of -2 and 2) still pass.
-                if (TypedTest.NumResults != 1 && _aggValue > 0)
+                // For multi tests any entered value blocks the save, whatever its aggregate.
+                if (TypedTest.NumResults != 1 && _tempValues.Count > 0)
                 {
                     this.ShowMessage(this.GetLocalisedText("NoSave_CannotCompleteResult_Title"), this.GetLocalisedText("NoSave_CannotCompleteResult_Title_Message"));
                     return false;
@@ -432,9 +441,15 @@ namespace com.ralletro.sw.elmelin.app
             // is shown instead of adding.
             if (_tempValues.Count < TypedTest.NumResults)
             {
+                double value;
                 if (!String.IsNullOrEmpty(txtResult.Text))
                 {
-                    AddResult(Convert.ToDouble(txtResult.Text), true);
+                    if (!Double.TryParse(txtResult.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                    {
+                        ShowMessage(this.GetLocalisedText("Standard_ValidationFail"), this.GetLocalisedText("InvalidNumber"));
+                        return;
+                    }
+                    AddResult(value, true);
 
                     //now clear current value (reset)
                     ClearCurrentValue();
@@ -630,25 +645,22 @@ namespace com.ralletro.sw.elmelin.app
         #region Probe 
         private void setVersidProbeAttached(bool attached)
         {
-            // Any probe attach attempt marks the current text as probe-captured, even when
-            // attached is false; a later keypad press resets it. The keypad and text box are
-            // hidden or disabled only on success and are never re-enabled here.
-            isProbeResult = true;
+            // An attached probe marks the current text as probe-captured; a later keypad press
+            // resets it. The keypad and text box are hidden while the probe is attached and come
+            // back when it is lost, so the result can still be keyed in.
+            isProbeResult |= attached;
             versidProbeAttached = attached;
-            if (attached)
-            {
-                this.npInput.Visible = false;
-                this.txtResult.Enabled = false;
-            }
+            this.npInput.Visible = !attached;
+            this.txtResult.Enabled = !attached;
         }
         /// <summary>
-        /// Any probe attach attempt marks the current text as probe-captured, even when attached is
-        /// false; a later keypad press resets it. The keypad and text box are hidden or disabled
-        /// only on success and are never re-enabled here.
+        /// An attached probe marks the current text as probe-captured; a later keypad press resets
+        /// it. The keypad and text box are hidden or disabled only on success and are never
+        /// re-enabled here.
         /// </summary>
         private void seteTIProbeAttached(bool attached)
         {
-            isProbeResult = true;
+            isProbeResult |= attached;
             torlaNorProbeAttached = attached;
             if (attached)
             {
@@ -659,16 +671,16 @@ namespace com.ralletro.sw.elmelin.app
 
 
         /// <summary>
-        /// The Versid port is closed only when no Bluetooth probe is attached; with both flags
-        /// false this does nothing. Setting continueToReadProbe stops any later timer tick from
-        /// reading the closed port. Close errors are ignored so saving and closing can go on.
+        /// The Versid port is closed only when no Bluetooth probe is attached, and also after the
+        /// Versid was lost. Setting continueToReadProbe stops any later timer tick from reading the
+        /// closed port. Close errors are ignored so saving and closing can go on.
         /// </summary>
         private void stopVersidCapture()
         {
             // Only need to try and Close Versid if it's opened.
             if (!torlaNorProbeAttached)
             {
-                if (versidProbeAttached)
+                if (versidControl != null)
                 {
             		try
         		    {
@@ -687,7 +699,8 @@ namespace com.ralletro.sw.elmelin.app
         /// A single read per tick. A status of 1 with a reading of 1000 or less shows offset plus
         /// reading to one decimal; for example an offset of 0.5 and a reading of 21.34 show "21.8".
         /// Any other status, or a reading above 1000, clears versidProbeAttached, so later ticks do
-        /// nothing. The first interval is 600 ms and it becomes 1000 ms after each tick.
+        /// nothing and the result is keyed in. The first interval is 600 ms and it becomes 1000 ms
+        /// after each tick.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
@@ -709,7 +722,7 @@ namespace com.ralletro.sw.elmelin.app
                             }
                             else
                             {
-                                string dispProb = (getOffset() + probeReading).ToString("F1");
+                                string dispProb = (getOffset() + probeReading).ToString("F1", CultureInfo.InvariantCulture);
                                 setVersidProbeAttached(true);
                                 this.txtResult.Text = dispProb;
                             }
@@ -744,7 +757,7 @@ namespace com.ralletro.sw.elmelin.app
 
             // The Bluetooth reading is shown as it comes, with no offset and no rounding, unlike
             // the Versid path.
-            txtResult.Text = ""+e.Probe1Reading;
+            txtResult.Text = e.Probe1Reading.ToString(CultureInfo.InvariantCulture);
         }
 
         #endregion

@@ -47,7 +47,7 @@ namespace com.ralletro.sw.elmelin.app
                 }
                 catch (Exception) { }
 
-                return 96.0f;
+                return 1.0f;
             }
         }
 

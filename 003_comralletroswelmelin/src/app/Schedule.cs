@@ -161,8 +161,9 @@ namespace com.ralletro.sw.elmelin.app
             // The first date is always added, so even when last is before first the list holds one
             // day.
             _dateRange.Add(firstDate);
-            // AddDays keeps the time of day of firstDate, so every entry carries that time.
-            while (loopDate < lastDate)
+            // AddDays keeps the time of day of firstDate, so every entry carries that time; the
+            // dates alone are compared, so no day after the last one is added.
+            while (loopDate.Date < lastDate.Date)
             {
                 loopDate = loopDate.AddDays(1);
                 _dateRange.Add(loopDate);

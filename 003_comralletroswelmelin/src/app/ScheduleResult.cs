@@ -240,10 +240,9 @@ namespace com.ralletro.sw.elmelin.app
             {
                 foreach (TreeNode node in this.tvAssets.Nodes)
                 {
-                    // Containment test on the stored path string: a node expands when its full
-                    // path is a substring of the remembered path, so a sibling whose name is a
-                    // prefix of another can also open.
-                    if (this.fullLastNodePath.Contains(node.FullPath.ToString()))
+                    // A node expands when its full path is the remembered path or leads to it;
+                    // the separator keeps a sibling whose name is a prefix of another shut.
+                    if ((this.fullLastNodePath + this.tvAssets.PathSeparator).StartsWith(node.FullPath + this.tvAssets.PathSeparator))
                     {
                         // Expand fires BeforeExpand, which loads the real children before
                         // ExpandNodes walks them.
@@ -259,7 +258,7 @@ namespace com.ralletro.sw.elmelin.app
             if (node.Nodes.Count > 0)
             foreach (TreeNode node2 in node.Nodes)
             {
-                if (this.fullLastNodePath.Contains(node2.FullPath.ToString()))
+                if ((this.fullLastNodePath + this.tvAssets.PathSeparator).StartsWith(node2.FullPath + this.tvAssets.PathSeparator))
                 {
                     node2.Expand();
                     this.ExpandNodes(node2);

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using com.ralletro.sw.elmelin.app.UserControls;
 using com.ralletro.sw.elmelin.data;
@@ -41,10 +42,12 @@ namespace com.ralletro.sw.elmelin.app
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            // getOffset returns double.MaxValue for unparsable text and shows why; the form then
+            // stays open so the offset can be corrected.
+            if (getOffset() == double.MaxValue)
+                return;
             //Close Versid port if it is open
             stopVersidCapture();
-            // getOffset returns double.MaxValue for unparsable text, and that is what gets saved,
-            // the same marker as "no offset".
             SettingsData.Default().ProbeOffset = getOffset();
             this.Close();
         }
@@ -70,7 +73,7 @@ namespace com.ralletro.sw.elmelin.app
             }
             else
             {
-                offset_txt.Text = SettingsData.Default().ProbeOffset.ToString();
+                offset_txt.Text = SettingsData.Default().ProbeOffset.ToString(CultureInfo.InvariantCulture);
 
             }
             // Only a port name containing "COM" is treated as a serial probe; anything else shows
@@ -138,8 +141,9 @@ namespace com.ralletro.sw.elmelin.app
             }
             try
             {
-                // Parses with the current culture. A lone "-" or "." fails and lands in the catch.
-                return Convert.ToDouble(offset_txt.Text);
+                // The keypad types a period whatever the device culture. A lone "-" or "." fails
+                // and lands in the catch.
+                return Convert.ToDouble(offset_txt.Text, CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -158,9 +162,9 @@ namespace com.ralletro.sw.elmelin.app
         //-------------------------------------------------------
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // Once a tick marks the probe detached, probeAttached is false, so later ticks do
-            // nothing and the probe cannot be found again until the form reopens.
-            if (probeAttached)
+            // Every tick reads while the port is open, so a probe marked detached is found again
+            // by a later good reading.
+            if (versidControl != null)
             {
                 double value = 0;
                 double offset = 0;
@@ -202,7 +206,7 @@ namespace com.ralletro.sw.elmelin.app
                     else
                     {
                         // A result other than 1 (including 0 for an empty buffer) counts as
-                        // detached, which stops every later tick.
+                        // detached until a later tick reads again.
                         setVersidProbeAttached(false);
                     }
                 }

@@ -250,7 +250,9 @@ namespace com.ralletro.sw.elmelin.app
 				GC.Collect();
 			}
 
-			cboClients.SelectedIndex = 0;
+			// Data without any client leaves the list empty, with nothing to select.
+			if (cboClients.Items.Count > 0)
+				cboClients.SelectedIndex = 0;
 		}
 
 		/// <summary>
@@ -377,15 +379,22 @@ namespace com.ralletro.sw.elmelin.app
 		/// </summary>
 		private void Sync()
 		{ 
-			// Delete the downloaded data file if it already exists
-			if (File.Exists("\\downloadeddata.zip"))
+			try
 			{
-				File.Delete("\\downloadeddata.zip");
+				// Delete the downloaded data file if it already exists, as Load New Client does
+				if (File.Exists("\\downloadeddata.zip"))
+				{
+					File.Delete("\\downloadeddata.zip");
+				}
+			}
+			catch (Exception)
+			{
+
 			}
 
 			try
 			{
-				this.UpdateStatus(Connection.IsConnected(), false);
+				this.UpdateStatus(Connection.IsConnected(), true);
 				
 				Cursor.Current = Cursors.WaitCursor;
 

@@ -68,9 +68,9 @@ namespace com.ralletro.sw.elmelin.app
 
         private void Test_Updated(object sender, EventArgs e)
         {
-            // Test_Updated may be raised after this form is gone, and the handler is never
-            // removed, so a disposed form must not touch its controls. An empty note is ignored so
-            // that an update cannot blank out text already typed.
+            // The handler is removed when the form is disposed, and a disposed form must not touch
+            // its controls. An empty note is ignored so that an update cannot blank out text
+            // already typed.
             if (!this.IsDisposed && !String.IsNullOrEmpty(Test.Notes))
             {
                 txtNewNote.Text = Test.Notes;
@@ -96,8 +96,8 @@ namespace com.ralletro.sw.elmelin.app
                 }
             }
 
-            // The handler is attached on every call, so if PopulateData runs more than once the
-            // handler runs more than once per update.
+            // Removed first, so populating again does not attach the handler twice.
+            Test.Updated -= Test_Updated;
             Test.Updated += Test_Updated;
         }
 
@@ -198,6 +198,10 @@ namespace com.ralletro.sw.elmelin.app
         #region Dispose
         protected override void Dispose(bool disposing)
         {
+            if (disposing && Test != null)
+            {
+                Test.Updated -= Test_Updated;
+            }
             if (disposing && (this.components != null))
             {
                 components.Dispose();

@@ -42,8 +42,7 @@ namespace com.ralletro.sw.elmelin.data
         {
             try
             {
-                // Reads a fixed archive at the device root; overwrites existing files and any
-                // failure is ignored, so processing continues on the old file.
+                // Reads a fixed archive at the device root and overwrites existing files.
                 using (var zip = Ionic.Zip.ZipFile.Read(@"\downloadeddata.zip"))
                 {
                     zip.ExtractAll(DataConfig.ApplicationDataPath, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
@@ -51,6 +50,8 @@ namespace com.ralletro.sw.elmelin.data
             }
             catch (Exception)
             {
+                // A failure is passed on, so no column is added to an old or missing file.
+                throw;
             }
         }
 

@@ -235,11 +235,20 @@ namespace com.ralletro.sw.elmelin.data
             if (SettingsData.IsRuntime)
             {
                 // The connection is opened here and closed only when the reader closes, so callers
-                // must dispose every reader they get.
+                // must dispose every reader they get. A query that fails closes it again.
                 cmd.Connection.Open();
 
                 // Important: the connection stays open until the reader is closed.
-                IDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                IDataReader reader;
+                try
+                {
+                    reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                }
+                catch (Exception)
+                {
+                    cmd.Connection.Close();
+                    throw;
+                }
                 return reader;
             }
             return null;
@@ -262,7 +271,7 @@ namespace com.ralletro.sw.elmelin.data
             if (SettingsData.IsRuntime)
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                // Values are wrapped in quotes but inner quotes are not escaped.
+                // Values are wrapped in quotes and inner quotes are doubled.
                 string format = "\"{0}\"";
                 IDataReader reader;
 
@@ -276,7 +285,7 @@ namespace com.ralletro.sw.elmelin.data
                             if (c != 0)
                                 sb.Append(",");
 
-                            sb.Append(string.Format(format, reader.GetName(c)));
+                            sb.Append(string.Format(format, reader.GetName(c).Replace("\"", "\"\"")));
                         }
                         sb.AppendLine();
 
@@ -288,7 +297,7 @@ namespace com.ralletro.sw.elmelin.data
                                 if (c != 0)
                                     sb.Append(",");
 
-                                sb.Append(string.Format(format, reader[c]));
+                                sb.Append(string.Format(format, reader[c].ToString().Replace("\"", "\"\"")));
                             }
                             sb.AppendLine();
                         }
@@ -471,15 +480,14 @@ namespace com.ralletro.sw.elmelin.data
         /// </summary>
         public void Dispose()
         {
-            // Close any open connections
+            // Close any open connections; the emptied cache stays for the other instances.
             foreach (string k in _conn.Keys)
             {
                 _conn[k].Close();
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(_conn[k]);
+                _conn[k].Dispose();
             }
             _conn.Clear();
 
-            _conn = null;
             GC.Collect();
         }
 

@@ -500,8 +500,8 @@ namespace com.ralletro.sw.elmelin.data
         }
 
         /// <summary>
-        /// The value is formatted into the SQL literal with the current culture, so 1.5 is stored
-        /// as '1.5'. The long setters also arrive here.
+        /// The value is formatted into the SQL literal with the invariant culture, so 1.5 is
+        /// stored as '1.5' whatever the device culture. The long setters also arrive here.
         /// </summary>
         private void SaveSettingValue(string settingName, double settingValue, bool cachable)
         {
@@ -510,7 +510,7 @@ namespace com.ralletro.sw.elmelin.data
             //called as a double
 
             IDbCommand command =
-                GetCommand(string.Format("REPLACE INTO config (configName, configValue) VALUES(@cName, '{0}')", settingValue));
+                GetCommand(string.Format(System.Globalization.CultureInfo.InvariantCulture, "REPLACE INTO config (configName, configValue) VALUES(@cName, '{0}')", settingValue));
 
             command.Parameters.Add(GetParameter("@cName", settingName));
 

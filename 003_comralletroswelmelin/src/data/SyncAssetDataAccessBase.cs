@@ -62,7 +62,7 @@ namespace com.ralletro.sw.elmelin.data
 
         /// <summary>
         /// Copies the assets not yet uploaded and every attribute detail row from the saved
-        /// database; each failing step is ignored and the next still runs.
+        /// database; a failing step is passed on, so no incomplete upload is sent.
         /// </summary>
         public void importData()
         {
@@ -83,7 +83,7 @@ namespace com.ralletro.sw.elmelin.data
                 {
                     command.ExecuteNonQuery();
                 }
-                catch (Exception e) { }
+                catch (Exception) { throw; }
 
                 // SELECT * relies on the source table listing its columns in the same order as
                 // this column list.
@@ -94,7 +94,7 @@ namespace com.ralletro.sw.elmelin.data
                 {
                     command.ExecuteNonQuery();
                 }
-                catch (Exception e) { }
+                catch (Exception) { throw; }
 
                 // Attribute details are copied without an uploaded filter, so all of them are sent
                 // each time.
@@ -105,7 +105,7 @@ namespace com.ralletro.sw.elmelin.data
                 {
                     command.ExecuteNonQuery();
                 }
-                catch (Exception e) { }
+                catch (Exception) { throw; }
 
             }
             finally

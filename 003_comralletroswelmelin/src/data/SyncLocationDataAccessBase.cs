@@ -61,7 +61,7 @@ namespace com.ralletro.sw.elmelin.data
 
         /// <summary>
         /// Copies every row not yet uploaded from the saved database into the sync file; errors
-        /// from the attach or the copy are ignored, leaving the file empty.
+        /// from the attach or the copy are passed on, so no empty upload is sent.
         /// </summary>
         public void importData()
         {
@@ -81,7 +81,7 @@ namespace com.ralletro.sw.elmelin.data
                 {
                     command.ExecuteNonQuery();
                 }
-                catch (Exception e) { }
+                catch (Exception) { throw; }
 
                 // SELECT * relies on the source table listing its columns in the same order as
                 // this column list.
@@ -92,11 +92,11 @@ namespace com.ralletro.sw.elmelin.data
                 {
                     command.ExecuteNonQuery();
                 }
-                catch (Exception e) { }
+                catch (Exception) { throw; }
             }
             finally
             {
-                command.Connection.Close();
+                dbConn.Close();
                 GC.Collect();
             }
         }

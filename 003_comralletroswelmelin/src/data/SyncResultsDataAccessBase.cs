@@ -56,8 +56,9 @@ namespace com.ralletro.sw.elmelin.data
         #endregion
 
         /// <summary>
-        /// Copies one batch from the attached saved data. Every step swallows its own exception, so
-        /// a failed step leaves later steps to run on whatever state it left.
+        /// Copies one batch from the attached saved data. A failed attach is passed on; every later
+        /// step swallows its own exception, so a failed step leaves later steps to run on whatever
+        /// state it left.
         /// </summary>
         public void importData()
         {
@@ -76,8 +77,11 @@ namespace com.ralletro.sw.elmelin.data
             {
                 attachCommand.ExecuteNonQuery();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                // Without the saved data nothing can be copied, so no empty batch is sent.
+                connection.Close();
+                throw;
             }
             
 

@@ -18,7 +18,7 @@ namespace com.ralletro.sw.elmelin.gateway
         /// <summary>
         /// Matches the number of TestComplete stages a caller might count when showing progress.
         /// </summary>
-        public const int DIAGNOSTIC_TEST_COUNT = 5;
+        public const int DIAGNOSTIC_TEST_COUNT = 4;
 
         [DllImport("wininet.dll")]
         static extern bool InternetGetConnectedState(ref uint flags, uint dwReserved);
@@ -173,17 +173,24 @@ namespace com.ralletro.sw.elmelin.gateway
         {
             bool connectSuccess = true;
 
-            // InterNetwork means IPv4, so an IPv6 first address from GetIPAddress would fail the
-            // test.
-            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            // The socket takes the address's own family, so an IPv6 first address is tried too.
+            Socket socket = new Socket(ipAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
             IPEndPoint remoteEP = new IPEndPoint(ipAddress, port);
 
             try
             {
                 IAsyncResult result = socket.BeginConnect(remoteEP, null, null);
-                // WaitOne returns false after 3000 ms. A refused connect still signals the handle,
-                // so it can count as success because EndConnect is never called.
+                // WaitOne returns false after 3000 ms. A refused connect also signals the handle,
+                // so EndConnect tells whether the connection was made.
                 connectSuccess = result.AsyncWaitHandle.WaitOne(3000, false);
+                if (connectSuccess)
+                {
+                    socket.EndConnect(result);
+                }
+            }
+            catch (SocketException)
+            {
+                connectSuccess = false;
             }
             finally
             {
@@ -211,7 +218,7 @@ namespace com.ralletro.sw.elmelin.gateway
             }
 
             // TestComplete is raised after every stage, even skipped ones, so a listener always
-            // gets a fixed count of four.
+            // gets a fixed count of four, DIAGNOSTIC_TEST_COUNT.
             OnTestComplete(EventArgs.Empty);
 
             if (testPass)

@@ -243,11 +243,23 @@ namespace com.ralletro.sw.elmelin.gateway
         /// <param name="res">The result of the asynchronous read.</param>
         private void OnDownloadDataRead(IAsyncResult res)
         {
-            // Calculate what we read on this iteration.
-            int bytesRead = _resp.GetResponseStream().EndRead(res);
+            int bytesRead;
+            try
+            {
+                // Calculate what we read on this iteration.
+                bytesRead = _resp.GetResponseStream().EndRead(res);
 
-            // Write the result to disk
-            _fs.Write(_dataBuffer, 0, bytesRead);
+                // Write the result to disk
+                _fs.Write(_dataBuffer, 0, bytesRead);
+            }
+            catch (Exception)
+            {
+                // The download broke off: its file and response are released.
+                _fs.Close();
+                _fs = null;
+                _resp.Close();
+                return;
+            }
 
             // Add to the progress.
             Progress += bytesRead;

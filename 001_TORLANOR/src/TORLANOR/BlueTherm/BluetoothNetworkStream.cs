@@ -67,13 +67,16 @@ namespace TORLANOR.BlueTherm
 
 			while (!_readThreadToQuit)
 			{
-				if (_ns != null)
+				// Close and Dispose may null the field from another thread, so one read of it is
+				// used for the whole pass.
+				System.IO.Stream ns = _ns;
+				if (ns != null)
 				{
 					try
 					{
 						// Partial reads accumulate until one full packet of packetSize bytes is
 						// held.
-						int count = _ns.Read(buffer, offset, BluetoothProbeObject.packetSize - offset);
+						int count = ns.Read(buffer, offset, BluetoothProbeObject.packetSize - offset);
 						offset += count;
 
 						// once we have a full packet, pass it on
@@ -91,11 +94,14 @@ namespace TORLANOR.BlueTherm
 					{
 						// After a socket error the stream is dropped, and the loop keeps sleeping
 						// without reading until quit is set.
-						_ns.Close();
+						ns.Close();
 						_ns = null;
 					}
 					catch (System.IO.IOException)
 					{
+						// A stream wraps its socket's failure in an IOException: dropped the same way.
+						ns.Close();
+						_ns = null;
 					}
 					catch (ObjectDisposedException)
 					{

@@ -184,11 +184,13 @@ namespace TORLANOR.BlueTherm
         [Category("Probe Configuration"), Description("The date and time that the probe was calibrated - as bytes")]
         public string CalibratedAtAsBytes
         {
-            // Needs CalibratedAt to have been set to a value other than its current one, because
+            // Empty until CalibratedAt has been set to a value other than its current one, because
             // only that setter allocates calibrationBytes. Bytes are not zero-padded: 05 1A 00 0C
             // shows as "0x5 0x1A 0x0 0xC " with a trailing space.
             get
             {
+                if (calibrationBytes == null)
+                    return string.Empty;
                 StringBuilder builder = new StringBuilder();
                 builder.Append("0x");
                 builder.Append(calibrationBytes[0].ToString("X"));

@@ -129,10 +129,11 @@ namespace TORLANOR.BlueTherm
 					{
 						maxRetryCount--;
 
-						// After the fifth failure, the exception from that last attempt is
-						// returned.
+						// After the fifth failure, the client is closed and the exception from
+						// that last attempt is returned.
 						if (maxRetryCount == 0)
 						{
+							_client.Close();
 							return new FullResult()
 							{
 								result = Result.Failed,
@@ -218,10 +219,11 @@ namespace TORLANOR.BlueTherm
 				// stop the polling timer
 				_timer.Change(-1, -1);
 
-				// Any exception from closing is reported as Failed, including when the stream or
-				// client was never created.
+				// Any exception from closing is reported as Failed, including when the stream was
+				// never created. A probe connected through a serial port has no client.
 				_stream.Close();
-				_client.Close();
+				if (_client != null)
+					_client.Close();
 
 				return Result.OK;
 			}

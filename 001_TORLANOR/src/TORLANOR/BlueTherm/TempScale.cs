@@ -6,10 +6,7 @@ namespace TORLANOR.BlueTherm
 		TemperatureThermocouple,
 		TemperatureThermistor,
 		TemperaturePT100,
-		/// <summary>
-		/// Humidity shares value 2 with TemperatureThermistor, so the two cannot be told apart.
-		/// </summary>
-		Humidity = TemperatureThermistor,
+		Humidity,
 	}
 
 	enum Units

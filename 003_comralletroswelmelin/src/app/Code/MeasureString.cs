@@ -27,6 +27,9 @@ namespace com.ralletro.sw.elmelin.app.Code
            [DllImport("coredll")]
            public static extern IntPtr SelectObject(IntPtr hDC, IntPtr hObject);
 
+           [DllImport("coredll")]
+           public static extern bool DeleteObject(IntPtr hObject);
+
            [DllImport("coredll.dll", EntryPoint = "DrawText")]
            public static extern int DrawText(IntPtr hdc, string lpStr,
                        int nCount, ref RECT lpRect, int wFormat);
@@ -44,7 +47,7 @@ namespace com.ralletro.sw.elmelin.app.Code
                System.IntPtr hFont;
                System.IntPtr hFontOld;
                System.IntPtr hdc;
-               // ToHfont creates a new GDI handle each call, and nothing here deletes it.
+               // ToHfont creates a new GDI handle each call; it is deleted once it is deselected.
                hFont = font.ToHfont(); //Handle that refers to Font
                hdc = gr.GetHdc();
                // The previous font is kept so it can be selected back before the HDC is released.
@@ -57,6 +60,7 @@ namespace com.ralletro.sw.elmelin.app.Code
                // Restore the old font before ReleaseHdc so the context is handed back as it was
                // lent.
                SelectObject(hdc, hFontOld);
+               DeleteObject(hFont);
                gr.ReleaseHdc(hdc);
                //Return the measured width/height
                return new System.Drawing.Size(crect.right - crect.left, crect.bottom - crect.top);

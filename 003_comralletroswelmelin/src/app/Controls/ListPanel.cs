@@ -170,11 +170,12 @@ namespace com.ralletro.sw.elmelin.app.Controls
         public void RePositionItems()
         {
             Control c;
+            // The items are restacked from 0, so the stored scroll offset starts again from 0.
+            _vScroll = 0;
             for (int i = 0; i < this.Controls.Count; i++)
             {
                 if (i == 0)
                 {
-                    // Restacks from 0 and drops any scroll offset, so _vScroll no longer matches.
                     this.Controls[i].Location = new Point(0, 0);
                 }
                 else

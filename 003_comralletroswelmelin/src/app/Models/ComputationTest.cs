@@ -112,9 +112,9 @@ namespace com.ralletro.sw.elmelin.app.Models
                 // whatever the outcome.
                 reader.Close();
 
-                // Runs even when no row was read; Expression then keeps its earlier value, and a
-                // null value makes Regex.Matches throw.
-                RegisterDependants();
+                // Only a test whose row was read has an expression to register.
+                if (result)
+                    RegisterDependants();
             }
 
             return result;

@@ -35,7 +35,7 @@ namespace com.ralletro.sw.elmelin.app.Models
 
         public void SetFileData(string path)
         {
-            using (FileStream stream = new FileStream(path, FileMode.Open))
+            using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 stream.Seek(0, SeekOrigin.Begin);
                 this.FileData = new byte[stream.Length];

@@ -71,21 +71,21 @@ namespace com.ralletro.sw.elmelin.app.UserControls
         }
 
         /// <summary>
-        /// Hides the box first so ProcessMessageQueue can show the next message. Ok is raised
-        /// before RemoveAt, so handlers still see the closed message at index 0.
+        /// Hides the box and removes the closed message before Ok is raised, so a handler that
+        /// queues another message and calls ProcessMessageQueue shows that one.
         /// </summary>
         private void CloseMessageBox(bool okClicked)
         {
             this.Visible = false;
+            // A button click only happens while a message is shown, so the queue has at least one
+            // item here.
+            MessageQueue.RemoveAt(0);
             OnOk(new MessageClosedEventArgs
             {
                 Reference = Reference,
                 OkClicked = okClicked,
             });
 
-            // A button click only happens while a message is shown, so the queue has at least one
-            // item here.
-            MessageQueue.RemoveAt(0);
             ProcessMessageQueue();
         }
 

@@ -18,6 +18,8 @@ namespace com.ralletro.sw.elmelin.app.UserControls {
             }
 
             if (disposing) {
+				// The discovery timer is not in components, so it is stopped and released here.
+				DiscoveryTimer.Dispose();
 				if (components != null) {
 					components.Dispose();
 				}

@@ -42,6 +42,11 @@ namespace com.ralletro.sw.elmelin.app.UserControls {
         }
 
         private void DiscoverCallback(IAsyncResult value) {
+            // Discovery can end after the dialog was closed and disposed; nothing is left to show.
+            if (IsDisposed) {
+                return;
+            }
+
             // Controls and DialogResult must only be touched on the UI thread, so a call from
             // another thread re-enters itself through Invoke and returns.
             if (progressBar1.InvokeRequired) {

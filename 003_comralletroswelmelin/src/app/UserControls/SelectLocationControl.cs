@@ -127,12 +127,13 @@ namespace com.ralletro.sw.elmelin.app.UserControls
         }
 
         /// <summary>
-        /// Keeps tiers 0 to ctrlIndex. With 4 tiers and ctrlIndex 1, it removes indices 2 and 3.
+        /// Keeps tiers 0 to ctrlIndex. With 4 tiers and ctrlIndex 1, it removes indices 2 and 3;
+        /// disposing a tier takes it out of the panel.
         /// </summary>
         private void RemoveTiersFrom(int ctrlIndex)
         {
             while ((ctrlIndex + 1) < lpFilters.Controls.Count)
-                lpFilters.Controls.RemoveAt(ctrlIndex + 1);
+                lpFilters.Controls[ctrlIndex + 1].Dispose();
         }
 
         /// <summary>

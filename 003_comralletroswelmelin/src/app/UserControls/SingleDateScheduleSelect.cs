@@ -50,6 +50,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls
                 }
                 else
                 {
+                    dateButton.ResetFont();
                     dateButton.Text = value.ToLongDateString();
                 }      
             }

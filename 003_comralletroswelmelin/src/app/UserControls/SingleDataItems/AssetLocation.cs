@@ -129,9 +129,14 @@ namespace com.ralletro.sw.elmelin.app.UserControls.SingleDataItems
         {
             Size labelStartingControlSize = new Size(startingControlSize.Width - WIDTH_ADJUSTMENT, startingControlSize.Height - HEIGHT_ADJUSTMENT_STANDARD);
             Rectangle r = new Rectangle(0, 0, Convert.ToInt32(labelStartingControlSize.Width * DPISizeFactor), Convert.ToInt32(labelStartingControlSize.Height * DPISizeFactor));
-            Size size = MeasureString.MeasureStringEx(this.CreateGraphics(), this.lblValue.Text, this.lblValue.Font, r);
+            Size size;
+            using (Graphics graphics = this.CreateGraphics())
+            {
+                size = MeasureString.MeasureStringEx(graphics, this.lblValue.Text, this.lblValue.Font, r);
+            }
 
-            this.Height = Convert.ToInt32((size.Height + HEIGHT_ADJUSTMENT_STANDARD) * DPISizeFactor);
+            // The measured height is already in scaled pixels; only the adjustment is scaled.
+            this.Height = Convert.ToInt32(size.Height + HEIGHT_ADJUSTMENT_STANDARD * DPISizeFactor);
             if (this.Height < startingControlSize.Height * DPISizeFactor)
                 this.Height = Convert.ToInt32(startingControlSize.Height * DPISizeFactor);
             return this.Height;

@@ -97,11 +97,15 @@ namespace com.ralletro.sw.elmelin.app.UserControls.SingleDataItems
             // With a factor of 1 and a 240x38 starting size, the text is measured in a 210x22 box.
             Size labelStartingControlSize = new Size(startingControlSize.Width - WIDTH_ADJUSTMENT, startingControlSize.Height - HEIGHT_ADJUSTMENT_STANDARD);
             Rectangle r = new Rectangle(0, 0, System.Convert.ToInt32(labelStartingControlSize.Width * base.DPISizeFactor), System.Convert.ToInt32(labelStartingControlSize.Height * base.DPISizeFactor));
-            Size size = MeasureString.MeasureStringEx(base.CreateGraphics(), this.lblValue.Text, this.lblValue.Font, r);
+            Size size;
+            using (Graphics graphics = base.CreateGraphics())
+            {
+                size = MeasureString.MeasureStringEx(graphics, this.lblValue.Text, this.lblValue.Font, r);
+            }
             
             // With a factor of 1, text measuring 40 high gives a height of 56, while text
-            // measuring 10 high gives 26.
-            base.Height = System.Convert.ToInt32((size.Height + HEIGHT_ADJUSTMENT_STANDARD) * base.DPISizeFactor);
+            // measuring 10 high gives 26. The measured height is already in scaled pixels.
+            base.Height = System.Convert.ToInt32(size.Height + HEIGHT_ADJUSTMENT_STANDARD * base.DPISizeFactor);
            
             // The height never drops below the starting height, so in the example above 26 is
             // raised to 38.
