@@ -441,9 +441,9 @@ namespace com.ralletro.sw.elmelin.app
             // is shown instead of adding.
             if (_tempValues.Count < TypedTest.NumResults)
             {
-                double value;
                 if (!String.IsNullOrEmpty(txtResult.Text))
                 {
+                    double value;
                     if (!Double.TryParse(txtResult.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                     {
                         ShowMessage(this.GetLocalisedText("Standard_ValidationFail"), this.GetLocalisedText("InvalidNumber"));

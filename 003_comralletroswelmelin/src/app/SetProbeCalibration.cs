@@ -44,11 +44,12 @@ namespace com.ralletro.sw.elmelin.app
         {
             // getOffset returns double.MaxValue for unparsable text and shows why; the form then
             // stays open so the offset can be corrected.
-            if (getOffset() == double.MaxValue)
+            double offset = getOffset();
+            if (offset == double.MaxValue)
                 return;
             //Close Versid port if it is open
             stopVersidCapture();
-            SettingsData.Default().ProbeOffset = getOffset();
+            SettingsData.Default().ProbeOffset = offset;
             this.Close();
         }
 

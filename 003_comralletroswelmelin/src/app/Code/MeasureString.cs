@@ -34,6 +34,20 @@ namespace com.ralletro.sw.elmelin.app.Code
            public static extern int DrawText(IntPtr hdc, string lpStr,
                        int nCount, ref RECT lpRect, int wFormat);
 
+           /// <summary>
+           /// Measures on a Graphics of the control, which is disposed afterwards.
+           /// </summary>
+           public static System.Drawing.Size MeasureStringEx(System.Windows.Forms.Control control,
+                                         string text,
+                                         System.Drawing.Font font,
+                                         System.Drawing.Rectangle rect)
+           {
+               using (System.Drawing.Graphics gr = control.CreateGraphics())
+               {
+                   return MeasureStringEx(gr, text, font, rect);
+               }
+           }
+
            public static System.Drawing.Size MeasureStringEx(System.Drawing.Graphics gr, 
                                          string text, 
                                          System.Drawing.Font font,

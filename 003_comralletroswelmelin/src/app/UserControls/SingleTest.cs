@@ -99,11 +99,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls
             var controlSize = new Size(startingControlSize.Width - WIDTH_ADJUSTMENT, startingControlSize.Height - hAdjustment);
             var testSize = new Rectangle(0, 0, Convert.ToInt32(controlSize.Width * DPISizeFactor), Convert.ToInt32(controlSize.Height * DPISizeFactor));
 
-            Size szMain;
-            using (Graphics graphics = this.CreateGraphics())
-            {
-                szMain = MeasureString.MeasureStringEx(graphics, Test.TestName, this.lblTest.Font, testSize);
-            }
+            var szMain = MeasureString.MeasureStringEx(this, Test.TestName, this.lblTest.Font, testSize);
             // The measured height is already in scaled pixels; only the adjustment is scaled.
             this.Height = Convert.ToInt32(szMain.Height + hAdjustment * DPISizeFactor);
             return this.Height;

@@ -129,11 +129,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls.SingleDataItems
         {
             Size labelStartingControlSize = new Size(startingControlSize.Width - WIDTH_ADJUSTMENT, startingControlSize.Height - HEIGHT_ADJUSTMENT_STANDARD);
             Rectangle r = new Rectangle(0, 0, Convert.ToInt32(labelStartingControlSize.Width * DPISizeFactor), Convert.ToInt32(labelStartingControlSize.Height * DPISizeFactor));
-            Size size;
-            using (Graphics graphics = this.CreateGraphics())
-            {
-                size = MeasureString.MeasureStringEx(graphics, this.lblValue.Text, this.lblValue.Font, r);
-            }
+            Size size = MeasureString.MeasureStringEx(this, this.lblValue.Text, this.lblValue.Font, r);
 
             // The measured height is already in scaled pixels; only the adjustment is scaled.
             this.Height = Convert.ToInt32(size.Height + HEIGHT_ADJUSTMENT_STANDARD * DPISizeFactor);

@@ -97,11 +97,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls.SingleDataItems
             // With a factor of 1 and a 240x38 starting size, the text is measured in a 210x22 box.
             Size labelStartingControlSize = new Size(startingControlSize.Width - WIDTH_ADJUSTMENT, startingControlSize.Height - HEIGHT_ADJUSTMENT_STANDARD);
             Rectangle r = new Rectangle(0, 0, System.Convert.ToInt32(labelStartingControlSize.Width * base.DPISizeFactor), System.Convert.ToInt32(labelStartingControlSize.Height * base.DPISizeFactor));
-            Size size;
-            using (Graphics graphics = base.CreateGraphics())
-            {
-                size = MeasureString.MeasureStringEx(graphics, this.lblValue.Text, this.lblValue.Font, r);
-            }
+            Size size = MeasureString.MeasureStringEx(this, this.lblValue.Text, this.lblValue.Font, r);
             
             // With a factor of 1, text measuring 40 high gives a height of 56, while text
             // measuring 10 high gives 26. The measured height is already in scaled pixels.

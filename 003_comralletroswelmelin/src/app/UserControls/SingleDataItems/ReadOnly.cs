@@ -90,11 +90,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls.SingleDataItems
             // factor.
             Size newSize = new Size(startingControlSize.Width, startingControlSize.Height - HEIGHT_ADJUSTMENT_STANDARD);
             Rectangle controlSize = new Rectangle(0, 0, Convert.ToInt32(newSize.Width * DPISizeFactor), Convert.ToInt32(newSize.Height * DPISizeFactor));
-            Size calSize;
-            using (Graphics graphics = this.CreateGraphics())
-            {
-                calSize = MeasureString.MeasureStringEx(graphics, this.lblValue.Text, this.lblValue.Font, controlSize);
-            }
+            Size calSize = MeasureString.MeasureStringEx(this, this.lblValue.Text, this.lblValue.Font, controlSize);
 
             // Height grows with wrapped text, e.g. measured 40 plus 16 gives 56.
             this.Height = Convert.ToInt32(calSize.Height + HEIGHT_ADJUSTMENT_STANDARD);
