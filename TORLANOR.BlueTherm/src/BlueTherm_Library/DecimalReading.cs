@@ -41,8 +41,8 @@ namespace BlueTherm_Library
 		private readonly ErrorType typeOfError;
 
 		/// <summary>
-		/// This field is not readonly only because IsError has a private setter. No shown code
-		/// changes it after construction.
+		/// This field is not readonly only because IsError has a private setter. Nothing changes
+		/// it after construction.
 		/// </summary>
 		private bool isError;
 		

@@ -423,20 +423,20 @@ namespace TORLANOR.BlueTherm
                 bytes[2] |= (byte)Byte2Values.SerialNumber;
             if (((value & DetailsToUpdate.ProbeName) > 0))
                 bytes[2] |= (byte)Byte2Values.ProbeName;
-            if (((value & DetailsToUpdate.Sensor1Temperature) > 0))
+            if (((value & DetailsToUpdate.Readings) > 0))
             {
                 // Asking for sensor 1 temperature always requests both sensors' temperatures;
                 // nothing here requests sensor 2's alone.
                 bytes[2] |= (byte)Byte2Values.Sensor1Temperature;
                 bytes[2] |= (byte)Byte2Values.Sensor2Temperature;
             }
-            if (((value & DetailsToUpdate.HighAlarm) > 0))
+            if (((value & DetailsToUpdate.HighLimit1) > 0))
                 bytes[2] |= (byte)Byte2Values.Sensor1HighLimit;
-            if (((value & DetailsToUpdate.LowAlarm) > 0))
+            if (((value & DetailsToUpdate.LowLimit1) > 0))
                 bytes[2] |= (byte)Byte2Values.Sensor1LowLimit;
-            if (((value & DetailsToUpdate.VerticalShift1) > 0))
+            if (((value & DetailsToUpdate.Trim1) > 0))
                 bytes[2] |= (byte)Byte2Values.Sensor1Trim;
-            if (((value & DetailsToUpdate.SoftwareVersion) > 0))
+            if (((value & DetailsToUpdate.FirmwareVersion) > 0))
                 bytes[3] |= (byte)Byte3Values.FirmwareVersion;
             if (((value & DetailsToUpdate.Cal1) > 0))
                 bytes[3] |= (byte)Byte3Values.Cal1;
@@ -444,15 +444,15 @@ namespace TORLANOR.BlueTherm
                 bytes[3] |= (byte)Byte3Values.Cal2;
             if (((value & DetailsToUpdate.Cal3) > 0))
                 bytes[3] |= (byte)Byte3Values.Cal3;
-            if (((value & DetailsToUpdate.HighAlarm2) > 0))
+            if (((value & DetailsToUpdate.HighLimit2) > 0))
                 bytes[2] |= (byte)Byte2Values.Sensor2HighLimit;
-            if (((value & DetailsToUpdate.LowAlarm2) > 0))
+            if (((value & DetailsToUpdate.LowLimit2) > 0))
                 bytes[3] |= (byte)Byte3Values.Sensor2LowLimit;
-            if (((value & DetailsToUpdate.Sensor2Trim) > 0))
+            if (((value & DetailsToUpdate.Trim2) > 0))
                 bytes[3] |= (byte)Byte3Values.Sensor2Trim;
             if (((value & DetailsToUpdate.BatteryCondition) > 0))
                 bytes[3] |= (byte)Byte3Values.BatteryCondition;
-            if (((value & DetailsToUpdate.SensorTypes) > 0))
+            if (((value & DetailsToUpdate.ProbeType) > 0))
             {
                 bytes[3] |= (byte)Byte3Values.TypesAndUnits;
             }            
@@ -478,10 +478,9 @@ namespace TORLANOR.BlueTherm
             // GetSetInformationStructure stale, so it is computed again below.
             byte[] bytes = GetSetInformationStructure(value, sequenceNo, true);
             bytes[0] = 1;
-            // Byte 120 is Sensor1TypeUnits and 121 is Sensor2TypeUnits; the set packet never
-            // writes them.
-            bytes[120] = MakeTypeAndUnits(Sensor1Type, Sensor1Units);
-            bytes[121] = MakeTypeAndUnits(Sensor2Type, Sensor2Units);
+            // The set packet never writes the type/units bytes.
+            bytes[(int)PacketOffsets.Sensor1TypeUnits] = MakeTypeAndUnits(Sensor1Type, Sensor1Units);
+            bytes[(int)PacketOffsets.Sensor2TypeUnits] = MakeTypeAndUnits(Sensor2Type, Sensor2Units);
             CopyArray(BitConverter.GetBytes(GetChecksum(bytes)), 0, bytes, PacketOffsets.Checksum, 2);
             return bytes;
         }
@@ -552,21 +551,21 @@ namespace TORLANOR.BlueTherm
                 int length = buffer.Length;
                 if (length > 9) length = 9;
                 // initialise to zero
-                for (int i = 0; i < 9; i++) bytes[4+i] = 0;
+                for (int i = 0; i < 9; i++) bytes[(int)PacketOffsets.SerialNumber + i] = 0;
                 CopyArray(buffer, 0, bytes, PacketOffsets.SerialNumber, length);
             }
-            if ((value & DetailsToUpdate.HighAlarm) > 0)
+            if ((value & DetailsToUpdate.HighLimit1) > 0)
             {
                 bytes[2] |= (byte)Byte2Values.Sensor1HighLimit;
                 CopyArray(MakeTemperatureArray(Sensor1HighLimit), 0, bytes, PacketOffsets.Sensor1HighLimit, 4);
             }
 
-            if ((value & DetailsToUpdate.LowAlarm) > 0)
+            if ((value & DetailsToUpdate.LowLimit1) > 0)
             {
                 bytes[2] |= (byte)Byte2Values.Sensor1LowLimit;
                 CopyArray(MakeTemperatureArray(Sensor1LowLimit), 0, bytes, PacketOffsets.Sensor1LowLimit, 4);
             }
-            if ((value & DetailsToUpdate.VerticalShift1) > 0)
+            if ((value & DetailsToUpdate.Trim1) > 0)
             {
                 bytes[2] |= (byte)Byte2Values.Sensor1Trim;
                 CopyArray(MakeTemperatureArray(Sensor1Trim), 0, bytes, PacketOffsets.Sensor1Trim, 4);
@@ -574,18 +573,18 @@ namespace TORLANOR.BlueTherm
                 CopyArray(BitConverter.GetBytes(MakeDateTime(Sensor1TrimDate)), 0, bytes, PacketOffsets.Sensor1TrimDate, 4);
             }
 
-            if ((value & DetailsToUpdate.HighAlarm2) > 0)
+            if ((value & DetailsToUpdate.HighLimit2) > 0)
             {
                 bytes[2] |= (byte)Byte2Values.Sensor2HighLimit;
                 CopyArray(MakeTemperatureArray(Sensor2HighLimit), 0, bytes, PacketOffsets.Sensor2HighLimit, 4);
             }
-            if ((value & DetailsToUpdate.LowAlarm2) > 0)
+            if ((value & DetailsToUpdate.LowLimit2) > 0)
             {
                 bytes[3] |= (byte)Byte3Values.Sensor2LowLimit;
                 CopyArray(MakeTemperatureArray(Sensor2LowLimit), 0, bytes, PacketOffsets.Sensor2LowLimit, 4);
             }
 
-            if ((value & DetailsToUpdate.Sensor2Trim) > 0)
+            if ((value & DetailsToUpdate.Trim2) > 0)
             {
                 bytes[3] |= (byte)Byte3Values.Sensor2Trim;
                 CopyArray(MakeTemperatureArray(Sensor2Trim), 0, bytes, PacketOffsets.Sensor2Trim, 4);
@@ -615,8 +614,8 @@ namespace TORLANOR.BlueTherm
             // zero.
             if (setCurrentReadings)
             {
-                CopyArray(MakeTemperatureArray((decimal)Sensor1Reading), 0, bytes, PacketOffsets.Sensor1Reading, 4);
-                CopyArray(MakeTemperatureArray((decimal)Sensor2Reading), 0, bytes, PacketOffsets.Sensor2Reading, 4);
+                CopyArray(MakeTemperatureArray(Sensor1Reading), 0, bytes, PacketOffsets.Sensor1Reading, 4);
+                CopyArray(MakeTemperatureArray(Sensor2Reading), 0, bytes, PacketOffsets.Sensor2Reading, 4);
             }
             CopyArray(BitConverter.GetBytes(sequenceNo), 0, bytes, PacketOffsets.UserDefined, 4);
 
@@ -638,12 +637,9 @@ namespace TORLANOR.BlueTherm
                 {
                     CalculateCRC(bytes[i], ref crc);
                 }
-                // Complementing as ulong and then masking keeps only the low 16 bits; a running
-                // CRC of 0x1234 returns 0xEDCB.
-                ulong temp = (ulong)crc;
-                temp = ~temp;
-                temp &= 0xFFFF;
-                return (ushort)temp;
+                // The complement keeps only the low 16 bits; a running CRC of 0x1234 returns
+                // 0xEDCB.
+                return (ushort)~crc;
             }
 
             private static void CalculateCRC(byte p, ref ushort crc)
@@ -766,26 +762,26 @@ namespace TORLANOR.BlueTherm
                 throw new ArgumentException("the array must be " + packetSize + " bytes in length", "value");
             // Reads the 9-byte serial, strips NUL padding, then filters it. A serial that is empty
             // after filtering becomes "NO SERIAL".
-            SerialNumber = EnsureSerialNoCharsOnly(Encoding.ASCII.GetString(value, 4, 9).Trim(new char[] { '\0' }));
+            SerialNumber = EnsureSerialNoCharsOnly(Encoding.ASCII.GetString(value, (int)PacketOffsets.SerialNumber, 9).Trim(new char[] { '\0' }));
             if (String.IsNullOrEmpty(SerialNumber))
                 SerialNumber = "NO SERIAL";
             // NUL padding is trimmed, so a short name comes back at its true length.
-            Sensor1Name = Encoding.ASCII.GetString(value, 14, 20).Trim(new char[] { '\0' });
-            Sensor2Name = Encoding.ASCII.GetString(value, 34, 20).Trim(new char[] { '\0' });
+            Sensor1Name = Encoding.ASCII.GetString(value, (int)PacketOffsets.Sensor1ProbeName, 20).Trim(new char[] { '\0' });
+            Sensor2Name = Encoding.ASCII.GetString(value, (int)PacketOffsets.Sensor2ProbeName, 20).Trim(new char[] { '\0' });
             Sensor1Reading = ConvertToTemperature(value, PacketOffsets.Sensor1Reading);
-            Sensor1HighLimit = (decimal)ConvertToTemperature(value, PacketOffsets.Sensor1HighLimit);
-            Sensor1LowLimit = (decimal)ConvertToTemperature(value, PacketOffsets.Sensor1LowLimit);
-            Sensor1Trim = (decimal)ConvertToTemperature(value, PacketOffsets.Sensor1Trim);
-            Sensor1TrimDate = MakePcDateTime(BitConverter.ToUInt32(value, 70));
+            Sensor1HighLimit = ConvertToTemperature(value, PacketOffsets.Sensor1HighLimit);
+            Sensor1LowLimit = ConvertToTemperature(value, PacketOffsets.Sensor1LowLimit);
+            Sensor1Trim = ConvertToTemperature(value, PacketOffsets.Sensor1Trim);
+            Sensor1TrimDate = MakePcDateTime(BitConverter.ToUInt32(value, (int)PacketOffsets.Sensor1TrimDate));
             Sensor2Reading = ConvertToTemperature(value, PacketOffsets.Sensor2Reading);
-            Sensor2HighLimit = (decimal)ConvertToTemperature(value, PacketOffsets.Sensor2HighLimit);
-            Sensor2LowLimit = (decimal)ConvertToTemperature(value, PacketOffsets.Sensor2LowLimit);
-            Sensor2Trim = (decimal)ConvertToTemperature(value, PacketOffsets.Sensor2Trim);
-            Sensor2TrimDate = MakePcDateTime(BitConverter.ToUInt32(value, 90));
+            Sensor2HighLimit = ConvertToTemperature(value, PacketOffsets.Sensor2HighLimit);
+            Sensor2LowLimit = ConvertToTemperature(value, PacketOffsets.Sensor2LowLimit);
+            Sensor2Trim = ConvertToTemperature(value, PacketOffsets.Sensor2Trim);
+            Sensor2TrimDate = MakePcDateTime(BitConverter.ToUInt32(value, (int)PacketOffsets.Sensor2TrimDate));
             // The low 13 bits of the word at 94 are millivolts: 0x4F3C & 0x1FFF = 3900, which is
             // 3.9 V. The top 3 bits are the charger state read below.
-            BatteryVoltage = (decimal)(BitConverter.ToUInt16(value, 94) & 0x1FFF) / 1000.0M;
-            BatteryTemperature = (decimal)ConvertToTemperature(value, PacketOffsets.BatteryTemp);
+            BatteryVoltage = (decimal)(BitConverter.ToUInt16(value, (int)PacketOffsets.BatteryVolts) & 0x1FFF) / 1000.0M;
+            BatteryTemperature = ConvertToTemperature(value, PacketOffsets.BatteryTemp);
             // Passing BatteryVolts (94) makes ConvertToChargingState read byte 95.
             StateOfCharger = ConvertToChargingState(value, PacketOffsets.BatteryVolts);
             Cal1 = ConvertToCal(value, PacketOffsets.Cal1);
@@ -793,20 +789,20 @@ namespace TORLANOR.BlueTherm
             Cal3 = ConvertToCal(value, PacketOffsets.Cal3);
             // Goes through the property, so calibrationBytes is refreshed and the event raised
             // only when the date differs.
-            CalibratedAt = MakePcDateTime(BitConverter.ToUInt32(value, 112));
+            CalibratedAt = MakePcDateTime(BitConverter.ToUInt32(value, (int)PacketOffsets.ProbeCalDate));
             // The four single bytes map to major, minor, build and revision.
             FirmwareVersion = new Version(value[116], value[117], value[118], value[119]);
             // High nibble is the type and low nibble the units, so 0x21 gives type 2 and units 1.
             // The backing fields are set directly.
-            sensor1Type = (SensorTypes)((value[120] & 0xF0) >> 4);
-            sensor1Units = (Units)((value[120] & 0x0F));
-            sensor2Type = (SensorTypes)((value[121] & 0xF0) >> 4);
-            sensor2Units = (Units)((value[121] & 0x0F));
-            SequenceNumber = BitConverter.ToInt32(value, 122);
+            sensor1Type = (SensorTypes)((value[(int)PacketOffsets.Sensor1TypeUnits] & 0xF0) >> 4);
+            sensor1Units = (Units)((value[(int)PacketOffsets.Sensor1TypeUnits] & 0x0F));
+            sensor2Type = (SensorTypes)((value[(int)PacketOffsets.Sensor2TypeUnits] & 0xF0) >> 4);
+            sensor2Units = (Units)((value[(int)PacketOffsets.Sensor2TypeUnits] & 0x0F));
+            SequenceNumber = BitConverter.ToInt32(value, (int)PacketOffsets.UserDefined);
             // Computed after every field is parsed, so all properties are filled even when
             // ChecksumValid ends up false. Callers must test ChecksumValid before trusting them.
             _checksum = GetChecksum(value);
-            ChecksumValid = BitConverter.ToUInt16(value, 126) == _checksum; 
+            ChecksumValid = BitConverter.ToUInt16(value, (int)PacketOffsets.Checksum) == _checksum; 
         }
 
         internal DateTime Sensor2TrimDate

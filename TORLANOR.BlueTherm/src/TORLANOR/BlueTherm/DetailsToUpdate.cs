@@ -25,16 +25,6 @@ namespace TORLANOR.BlueTherm
 		ProbeType = 0x2000,
 		FirmwareVersion = 0x4000,
 		Readings = 0x8000,
-		// The names BluetoothProbeObject uses for the same bits
-		Sensor1Temperature = Readings,
-		HighAlarm = HighLimit1,
-		LowAlarm = LowLimit1,
-		VerticalShift1 = Trim1,
-		SoftwareVersion = FirmwareVersion,
-		HighAlarm2 = HighLimit2,
-		LowAlarm2 = LowLimit2,
-		Sensor2Trim = Trim2,
-		SensorTypes = ProbeType,
 		/// <summary>
 		/// 0xF8FF clears only the Cal1, Cal2 and Cal3 bits (0x0700). The CalDate bit stays set.
 		/// </summary>

@@ -59,10 +59,11 @@ namespace TORLANOR.BlueTherm
 					// interval. The default interval is one second.
 					_timer.Change((int)_updateInterval.TotalMilliseconds, (int)_updateInterval.TotalMilliseconds);
 
-					FullResult fr_result = new FullResult();
-					fr_result.result = Result.OK;
-					fr_result.TheException = null;
-					return fr_result;
+					return new FullResult()
+					{
+						result = Result.OK,
+						TheException = null
+					};
 				}
 
 				return new FullResult()
@@ -91,7 +92,7 @@ namespace TORLANOR.BlueTherm
 		{
 			try
 			{
-				BluetoothAddress _ba = new BluetoothAddress(address);
+				BluetoothAddress bluetoothAddress = new BluetoothAddress(address);
 				_client = new BluetoothClient();
 
 				// Up to five attempts. Pairing and PIN errors are swallowed, so each attempt still
@@ -103,7 +104,7 @@ namespace TORLANOR.BlueTherm
 					try
 					{
 						
-						BluetoothSecurity.PairRequest(_ba, "1234");
+						BluetoothSecurity.PairRequest(bluetoothAddress, "1234");
 					}
 					catch (Exception)
 					{
@@ -112,7 +113,7 @@ namespace TORLANOR.BlueTherm
 					try
 					{
 						
-						_client.SetPin(_ba, "1234");
+						_client.SetPin(bluetoothAddress, "1234");
 					}
 					catch (Exception)
 					{
@@ -121,7 +122,7 @@ namespace TORLANOR.BlueTherm
 					try
 					{
 						
-						_client.Connect(_ba, BluetoothService.SerialPort);
+						_client.Connect(bluetoothAddress, BluetoothService.SerialPort);
 						// Setting the count to zero ends the loop after a successful connect.
 						maxRetryCount = 0;
 					}
@@ -217,7 +218,7 @@ namespace TORLANOR.BlueTherm
 			try
 			{
 				// stop the polling timer
-				_timer.Change(-1, -1);
+				_timer.Change(Timeout.Infinite, Timeout.Infinite);
 
 				// Any exception from closing is reported as Failed, including when the stream was
 				// never created. A probe connected through a serial port has no client.
@@ -483,19 +484,18 @@ namespace TORLANOR.BlueTherm
 		{
 			try
 			{
-				// The packet is command type 0x07. The checksum goes into the last two bytes, 126
-				// and 127, which assumes packetSize is 128. BitConverter writes it in the
-				// platform's byte order.
-				byte[] _commandPacket = new byte[BluetoothProbeObject.packetSize];
+				// The packet is command type 0x07. The checksum goes into the last two bytes.
+				// BitConverter writes it in the platform's byte order.
+				byte[] commandPacket = new byte[BluetoothProbeObject.packetSize];
 
 				// first byte = 0x07, second byte = 0x01
-				_commandPacket[0] = 0x07;
-				_commandPacket[1] = 0x01;
+				commandPacket[0] = 0x07;
+				commandPacket[1] = 0x01;
 
 				// checksum = two special bytes at tail end
-				Array.Copy(BitConverter.GetBytes(BluetoothProbeObject.GetChecksum(_commandPacket)), 0, _commandPacket, 126, 2);
+				Array.Copy(BitConverter.GetBytes(BluetoothProbeObject.GetChecksum(commandPacket)), 0, commandPacket, (int)BluetoothProbeObject.PacketOffsets.Checksum, 2);
 	
-				_queuePacketsToSend.Enqueue(_commandPacket);
+				_queuePacketsToSend.Enqueue(commandPacket);
 	
 				// This sends the head of the queue at once. If settings were queued earlier, one
 				// of those goes out first and this command waits for a tick.
@@ -563,24 +563,24 @@ namespace TORLANOR.BlueTherm
 		{
 			// Below 1.1 V the level is 0. At 1.15 V it is (0.05 × 250) = 12.5, which becomes 12
 			// after the int cast. At 1.2 V it is 25. At 1.25 V or above it is clamped to 100.
-			decimal _interpreted;
+			decimal interpreted;
 
 			if (value >= 1.2m) // charging
 			{
-				_interpreted = 25m + (value - 1.2m) * 1500.0m;
-				if (_interpreted > 100)
-					_interpreted = 100;
+				interpreted = 25m + (value - 1.2m) * 1500.0m;
+				if (interpreted > 100)
+					interpreted = 100;
 			}
 			else if (value >= 1.1m) // not charging
 			{
-				_interpreted = (value - 1.1m) * 250.0m;
-				if (_interpreted > 25)
-					_interpreted = 25;
+				interpreted = (value - 1.1m) * 250.0m;
+				if (interpreted > 25)
+					interpreted = 25;
 			}
 			else
-				_interpreted = 0;
+				interpreted = 0;
 
-			return _interpreted;
+			return interpreted;
 		}
 		
 		/// <summary>
@@ -606,12 +606,12 @@ namespace TORLANOR.BlueTherm
 					pe.Probe1HighLimit = Math.Round(e.ProbeObject.Sensor1HighLimit, 1);
 					pe.Probe1LowLimit = Math.Round(e.ProbeObject.Sensor1LowLimit, 1);
 					pe.Probe1Name = e.ProbeObject.Sensor1Name;
-					pe.Probe1Reading = Math.Round((decimal)e.ProbeObject.Sensor1Reading, 1);
+					pe.Probe1Reading = Math.Round(e.ProbeObject.Sensor1Reading, 1);
 					pe.Probe1Trim = Math.Round(e.ProbeObject.Sensor1Trim, 1);
 					pe.Probe2HighLimit = Math.Round(e.ProbeObject.Sensor2HighLimit, 1);
 					pe.Probe2LowLimit = Math.Round(e.ProbeObject.Sensor2LowLimit, 1);
 					pe.Probe2Name = e.ProbeObject.Sensor2Name;
-					pe.Probe2Reading = Math.Round((decimal)e.ProbeObject.Sensor2Reading, 1);
+					pe.Probe2Reading = Math.Round(e.ProbeObject.Sensor2Reading, 1);
 					pe.Probe2Trim = Math.Round(e.ProbeObject.Sensor2Trim, 1);
 					pe.SerialNumber = e.ProbeObject.SerialNumber;
 
@@ -652,7 +652,7 @@ namespace TORLANOR.BlueTherm
 			if (_queuePacketsToSend.Count == 0)
 			{
 				// default packet is to read the latest values
-				byte[] retrievePacket = new byte[128];
+				byte[] retrievePacket = new byte[BluetoothProbeObject.packetSize];
 
 				retrievePacket[0] = 0x01;
 				retrievePacket[1] = 0x01;
@@ -674,8 +674,8 @@ namespace TORLANOR.BlueTherm
 				{
 					// Dequeue runs on timer and caller threads. If the queue empties in between,
 					// the InvalidOperationException is swallowed and nothing is sent.
-					byte[] _newPacket = _queuePacketsToSend.Dequeue();
-					SendPacket(_newPacket);
+					byte[] newPacket = _queuePacketsToSend.Dequeue();
+					SendPacket(newPacket);
 				}
 				catch (InvalidOperationException)
 				{
