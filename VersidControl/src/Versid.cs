@@ -277,7 +277,6 @@ namespace VersidControl
             // The ping is 'A' followed by CR. A reply that starts with 'A' counts as success; any
             // other first byte gives VBADRESP.
             byte[] TxData = new byte[1];
-            double[] Numbers = new double[6];
             int numCount = 0;
 
             if (!SerialPort.IsOpen)
@@ -350,12 +349,12 @@ namespace VersidControl
             // Any GetModSer failure, including no reply at all, is reported as VBADRESP. A
             // revision failure, by contrast, falls through to VNORESP.
             rc = GetModSer(out Model, out SerialNo);
-            if (rc == 1)
+            if (rc == (int)VersidErrors.VNOERROR)
             {
 
                 rc = GetRevision(out Revision);
                 ioCount = 0;
-                if (rc == 1)
+                if (rc == (int)VersidErrors.VNOERROR)
                     return (int)VersidErrors.VNOERROR;
             }
             else
@@ -390,7 +389,7 @@ namespace VersidControl
             ioCount = 0;
             Percent = 0;
             TxData[0] = 0x45;
-            TxData[1] = 0x20;
+            TxData[1] = (byte)VersidSensorMask.VSENSB;
             TxData[2] = 0x0D;
             SerialPort.Output = TxData;
             // No IsOpen check is done here. ReadPort returns VPORTNOTOPEN, which is not above 0,
@@ -448,7 +447,7 @@ namespace VersidControl
             DegC = -999.9;
             mV = 0;
             TxData[0] = 0x45;
-            TxData[1] = 0x10;
+            TxData[1] = (byte)VersidSensorMask.VSENSI;
             TxData[2] = 0x0D;
             SerialPort.Output = TxData;
             rc = ReadPort();
@@ -490,15 +489,15 @@ namespace VersidControl
         /// </returns>
 		public int VersidGetSensor1(ref double DegC)
         {
-            int i, index;
+            int i, sensorMask;
             double[] RdBuffer = new double[6];
             DegC = -999.9;
 
             // VSENSI is included here too, although VersidGetReading adds it anyway. Only VSENS1
             // is selected, so the result is in RdBuffer[0].
-            index = (int)(VersidSensorMask.VSENS1 | VersidSensorMask.VSENSI);
+            sensorMask = (int)(VersidSensorMask.VSENS1 | VersidSensorMask.VSENSI);
             RdBuffer[0] = -777.7;	// temp to see if something went wrong
-            i = VersidGetReading(index, ref RdBuffer);
+            i = VersidGetReading(sensorMask, ref RdBuffer);
             if (i > 0)
             {
                 DegC = RdBuffer[0];
@@ -531,15 +530,15 @@ namespace VersidControl
 
 		public int VersidGetSensor2(out double DegC)
         {
-            int i, index;
+            int i, sensorMask;
             double[] RdBuffer = new double[6];
             DegC = -999.9;
 
             // Only VSENS2 is selected, so channel 2's reading comes back in RdBuffer[0], not
             // RdBuffer[1].
-            index = (int)(VersidSensorMask.VSENS2 | VersidSensorMask.VSENSI);
+            sensorMask = (int)(VersidSensorMask.VSENS2 | VersidSensorMask.VSENSI);
             RdBuffer[0] = -777.7;	// temp to see if something went wrong
-            i = VersidGetReading(index, ref RdBuffer);
+            i = VersidGetReading(sensorMask, ref RdBuffer);
             if (i > 0)
             {
                 DegC = RdBuffer[0];
@@ -617,9 +616,6 @@ namespace VersidControl
             numChars = SerialPort.InBufferCount;
             if (numChars > 0)
             {
-                rdBuffer = new byte[numChars];
-                // Input supplies the array actually used. The array allocated on the previous line
-                // is replaced before it is used.
                 rdBuffer = SerialPort.Input;
                 for (int i = ioCount; i < ioCount + numChars; i++)
                 {
@@ -665,17 +661,17 @@ namespace VersidControl
             if (numCount > 0)
             {
                 if (ioBuffer[0] == 0x31)
-                    Model = 100;
+                    Model = (int)VersidType.VERSIDMT20;
                 else if (ioBuffer[0] == 0x32)
-                    Model = 200;
+                    Model = (int)VersidType.VERSIDST40;
                 else if (ioBuffer[0] == 0x33)
-                    Model = 300;
+                    Model = (int)VersidType.VERSIDHT10;
                 else if (ioBuffer[0] == 0x34)
-                    Model = 400;
+                    Model = (int)VersidType.VERSIDYT10;
                 else if (ioBuffer[0] == 0x35)
-                    Model = 500;
+                    Model = (int)VersidType.VERSIDST10;
                 else
-                    Model = 0;
+                    Model = (int)VersidType.VERSIDUNKNOWN;
                 // If there is no CR within 15 characters after offset 4, the method returns
                 // VBADRESP and SerialNo stays empty. ioCount is not cleared on that path;
                 // VersidGetInfo clears it.
@@ -690,7 +686,6 @@ namespace VersidControl
                 // The CR is replaced with NUL. The string is still built from all 15 chars, so the
                 // NUL and any later slots remain inside SerialNo.
                 buf[i] = '\0';
-                SerialNo = new string(buf);
                 ioCount = 0;
                 SerialNo = new string(buf);
                 return (int)VersidErrors.VNOERROR;
@@ -957,7 +952,7 @@ namespace VersidControl
             // result is added to every channel's millivolts before the T/C table gives degrees.
             // Readings are packed in bit order, so with only VSENS2 set, channel 2 lands in
             // Readings[0].
-            int rc, numBytes;
+            int rc, numbersFound;
             byte[] TxData = new byte[3];
             double[] Numbers = new double[6];
             int i;
@@ -984,8 +979,8 @@ namespace VersidControl
             if (SensorMask > 99)
                 return 0;
             // VSENSI is always forced on because compensation needs the internal reading. This
-            // makes the VSENSI half of the later test always true, so only the numBytes > 1 half
-            // can send the result to VINVALIDSENS.
+            // makes the VSENSI half of the later test always true, so only the numbersFound > 1
+            // half can send the result to VINVALIDSENS.
             SensorMask |= (int)VersidSensorMask.VSENSI;
             TxData[0] = 0x45;
             TxData[1] = Convert.ToByte(SensorMask);       // equals chr$
@@ -996,22 +991,22 @@ namespace VersidControl
             rc = ReadPort();
             if (rc > 0)
             {
-                numBytes = BreakString(ref Numbers);
+                numbersFound = BreakString(ref Numbers);
                 ioCount = 0;
                 // At least two numbers are required: one channel value plus the internal reading.
                 if (((SensorMask & (int)VersidSensorMask.VSENSI) ==
-                   (int)VersidSensorMask.VSENSI) && numBytes > 1)
+                   (int)VersidSensorMask.VSENSI) && numbersFound > 1)
                 {
                     // The internal reading is the last number in the reply. When VSENSB is set,
                     // the battery value follows it, so the internal reading is second to last.
                     if ((SensorMask & (int)VersidSensorMask.VSENSB) ==
                                                  (int)VersidSensorMask.VSENSB)
                     {
-                        i = numBytes - 2;
+                        i = numbersFound - 2;
                     }
                     else
                     {
-                        i = numBytes - 1;
+                        i = numbersFound - 1;
                     }
                     // Example: an internal reading of 500 becomes 0.5, which the T/Y table maps to
                     // about 24.8 °C. TCTemp2mV then gives about 0.99 mV of type K offset.
