@@ -130,7 +130,7 @@ namespace QuateVo.Tests
             Ui.Run(() => SettingsData.Default().TORLANORProbeAddress = BlueThermAddress);
             SettingsForm settings = Steps.OpenSettings();
             Ui.Call(Steps.SettingsPage<TORLANORProbeInfo>(settings), "picIcon_Click", null, EventArgs.Empty);
-            Form1 details = Device.Top<Form1>();
+            TORLANORProbeDetails details = Device.Top<TORLANORProbeDetails>();
             Assert.True(Ui.WaitFor(() => Ui.Field<TextBox>(details, "probe1ReadingTextBox").Text.StartsWith("4.3")));
             Assert.Equal("100%", Ui.Run(() => Ui.Field<TextBox>(details, "batteryLevelTextBox").Text));
             Assert.Equal(new DateTime(2026, 1, 15), Ui.Run(() => Ui.Field<DateTimePicker>(details, "calibrationDateDateTimePicker").Value.Date));

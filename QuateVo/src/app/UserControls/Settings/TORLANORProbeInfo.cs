@@ -7,7 +7,8 @@ using com.ralletro.sw.elmelin.app.Extentions;
 namespace com.ralletro.sw.elmelin.app.UserControls.Settings
 {
     /// <summary>
-    /// The settings entry that opens Form1, the live details of the paired BlueTherm probe.
+    /// The settings entry that opens TORLANORProbeDetails, the live details of the paired
+    /// BlueTherm probe.
     /// </summary>
     public class TORLANORProbeInfo : QuateVoUserControl, ISettingUserControl
     {
@@ -26,7 +27,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls.Settings
 
         private void picIcon_Click(object sender, EventArgs e)
         {
-            FormHelper.OpenForm<Form1>();
+            FormHelper.OpenForm<TORLANORProbeDetails>();
         }
 
         public void ResetText()

@@ -9,7 +9,7 @@ namespace com.ralletro.sw.elmelin.app
     /// Form that connects to the Bluetooth probe as soon as it is constructed, using the address
     /// held in the settings, and shows every reading it receives.
     /// </summary>
-    public class Form1 : com.ralletro.sw.elmelin.app.QuateVoForm
+    public class TORLANORProbeDetails : com.ralletro.sw.elmelin.app.QuateVoForm
     {
         private TORLANOR.BlueTherm.IProbe _theProbe;
         private System.ComponentModel.IContainer components;
@@ -30,7 +30,7 @@ namespace com.ralletro.sw.elmelin.app
         private System.Windows.Forms.Label probe1TrimLabel;
         private System.Windows.Forms.Label serialNumberLabel;
 
-        public Form1()
+        public TORLANORProbeDetails()
         {
             InitializeComponent();
             _theProbe = TORLANOR.BlueTherm.BluetoothProbeFactory.GetProbeObject();           // Change to bluetooth probe
@@ -211,7 +211,7 @@ namespace com.ralletro.sw.elmelin.app
             this.Controls.Add(this.serialNumberTextBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
-            this.Name = "Form1";
+            this.Name = "TORLANORProbeDetails";
             this.Text = "TORLANOR Settings";
             this.ResumeLayout(false);
         }
