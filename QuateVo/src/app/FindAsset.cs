@@ -150,7 +150,7 @@ namespace com.ralletro.sw.elmelin.app
 
             SettingsData.Default().FindAssetAssetType = ((ComboItem)cboAssetType.SelectedItem).Value;
 
-            List<long> locationSearch = selectLocationControl1.LocationHierachy();
+            List<long> locationSearch = selectLocationControl1.LocationHierarchy();
 
             for (int i = 0; i < locationSearch.Count; i++)
             {

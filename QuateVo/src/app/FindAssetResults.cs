@@ -243,11 +243,11 @@ namespace com.ralletro.sw.elmelin.app
             }
             else
             {
-                Asset fmrGetString = FormHelper.OpenForm<Asset>(false);
+                Asset assetForm = FormHelper.OpenForm<Asset>(false);
 
                 Cursor.Current = Cursors.WaitCursor;
-                fmrGetString.DisplayAsset(itemData, false);
-                fmrGetString.Show();
+                assetForm.DisplayAsset(itemData, false);
+                assetForm.Show();
 
                 Cursor.Current = Cursors.Default;
             }

@@ -96,7 +96,7 @@ namespace com.ralletro.sw.elmelin.app
                     // The wait cursor covers asset loading, which runs on the UI thread before the
                     // result form is shown.
                     Cursor.Current = Cursors.WaitCursor;
-                    frm.PopluateAssets(lastScheduleDate, includeAllTasks_chk.Checked);
+                    frm.PopulateAssets(lastScheduleDate, includeAllTasks_chk.Checked);
                     frm.Show();
                     try
                     {

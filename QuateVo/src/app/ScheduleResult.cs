@@ -90,38 +90,38 @@ namespace com.ralletro.sw.elmelin.app
 
         private void ViewAsset(TreeNode node)
         {
-            TreeNode node2 = null;
-            int num = 0;
+            TreeNode assetNode = null;
+            int id = 0;
             TagType tagType = new TagType();
-            this.DecodeTag(node, out num, out tagType);
+            this.DecodeTag(node, out id, out tagType);
             // Walks up from the selected node to its asset node: a test is one level below the
-            // asset, a date two and a time three. Location and placeholder nodes leave node2 null
-            // and nothing opens.
+            // asset, a date two and a time three. Location and placeholder nodes leave assetNode
+            // null and nothing opens.
             switch (tagType)
             {
                 case TagType.Asset:
-                    node2 = node;
+                    assetNode = node;
                     break;
 
                 case TagType.Date:
-                    node2 = node.Parent.Parent;
+                    assetNode = node.Parent.Parent;
                     break;
 
                 case TagType.Test:
-                    node2 = node.Parent;
+                    assetNode = node.Parent;
                     break;
 
                 case TagType.Time:
-                    node2 = node.Parent.Parent.Parent;
+                    assetNode = node.Parent.Parent.Parent;
                     break;
             }
-            if (node2 != null)
+            if (assetNode != null)
             {
-                this.DecodeTag(node2, out num, out tagType);
-                // Stores the path of the asset's parent so the next PopluateAssets can re-expand
+                this.DecodeTag(assetNode, out id, out tagType);
+                // Stores the path of the asset's parent so the next PopulateAssets can re-expand
                 // the same branch through AddTopLevelLocations and ExpandNodes.
-                SettingsData.Default().FullLastNodePath = node2.Parent.FullPath;
-                this.GoToAsset(num);
+                SettingsData.Default().FullLastNodePath = assetNode.Parent.FullPath;
+                this.GoToAsset(id);
             }
         }
 
@@ -148,11 +148,11 @@ namespace com.ralletro.sw.elmelin.app
             }
             else
             {
-                ScanAsset asset2 = FormHelper.OpenForm<ScanAsset>();
+                ScanAsset scanAsset = FormHelper.OpenForm<ScanAsset>();
                 Cursor.Current = Cursors.WaitCursor;
                 string barcode = DataAccessBase.DataString(assetbyId["barcode"]);
-                asset2.setBarcode(barcode);
-                asset2.Show();
+                scanAsset.setBarcode(barcode);
+                scanAsset.Show();
                 // Marks the schedule as in use so that cancelling from the next screen comes back
                 // through the schedule, and remembers the location viewed.
                 SettingsData.Default().ScheduleInUse = true;
@@ -175,29 +175,29 @@ namespace com.ralletro.sw.elmelin.app
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(0, 30);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(240, 0x19);
+            this.panel1.Size = new System.Drawing.Size(240, 25);
             this.titlelbl.Dock = DockStyle.Fill;
             this.titlelbl.Font = new Font("Tahoma", 9f, FontStyle.Bold);
             this.titlelbl.Location = new System.Drawing.Point(0, 0);
             this.titlelbl.Name = "titlelbl";
-            this.titlelbl.Size = new System.Drawing.Size(240, 0x18);
+            this.titlelbl.Size = new System.Drawing.Size(240, 24);
             this.lblFromDivider.Dock = DockStyle.Bottom;
-            this.lblFromDivider.Location = new System.Drawing.Point(0, 0x18);
+            this.lblFromDivider.Location = new System.Drawing.Point(0, 24);
             this.lblFromDivider.Name = "lblFromDivider";
             this.lblFromDivider.Size = new System.Drawing.Size(240, 1);
             this.lblFromDivider.Text = "label4";
             this.tvAssets.Dock = DockStyle.Fill;
             this.tvAssets.ForeColor = System.Drawing.Color.Black;
-            this.tvAssets.Location = new System.Drawing.Point(0, 0x37);
+            this.tvAssets.Location = new System.Drawing.Point(0, 55);
             this.tvAssets.Name = "tvAssets";
-            this.tvAssets.Size = new System.Drawing.Size(240, 0xef);
+            this.tvAssets.Size = new System.Drawing.Size(240, 239);
             this.tvAssets.TabIndex = 9;
             this.tvAssets.BeforeExpand += new TreeViewCancelEventHandler(this.tvAssets_BeforeExpand);
             this.tvAssets.AfterSelect += new TreeViewEventHandler(this.tvAssets_AfterSelect);
             this.AutoScaleDimensions = new SizeF(96f, 96f);
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScroll = true;
-            this.ClientSize = new System.Drawing.Size(240, 0x126);
+            this.ClientSize = new System.Drawing.Size(240, 294);
             this.ControlBox = false;
             this.Controls.Add(this.tvAssets);
             this.Controls.Add(this.panel1);
@@ -209,7 +209,7 @@ namespace com.ralletro.sw.elmelin.app
             this.ResumeLayout(false);
         }
 
-        public void PopluateAssets(DateTime scheduleDate, bool includeTolerance)
+        public void PopulateAssets(DateTime scheduleDate, bool includeTolerance)
         {
             this.thisscheduleDate = scheduleDate;
             this.fullLastNodePath = SettingsData.Default().FullLastNodePath;
@@ -256,20 +256,20 @@ namespace com.ralletro.sw.elmelin.app
         private void ExpandNodes(TreeNode node)
         {
             if (node.Nodes.Count > 0)
-            foreach (TreeNode node2 in node.Nodes)
+            foreach (TreeNode child in node.Nodes)
             {
-                if ((this.fullLastNodePath + this.tvAssets.PathSeparator).StartsWith(node2.FullPath + this.tvAssets.PathSeparator))
+                if ((this.fullLastNodePath + this.tvAssets.PathSeparator).StartsWith(child.FullPath + this.tvAssets.PathSeparator))
                 {
-                    node2.Expand();
-                    this.ExpandNodes(node2);
+                    child.Expand();
+                    this.ExpandNodes(child);
                 }
             }
         }
 
         private void EnsureChildNodes(TreeNode parentNode)
         {
-            int num = 0;
-            TagType dummy = TagType.Dummy;
+            int id = 0;
+            TagType tagType = TagType.Dummy;
             // Children load only while the placeholder is the single child, so a branch is queried
             // once and later expands keep what is already there.
             if (this.ContainsOnlyDummyNode(parentNode))
@@ -278,19 +278,19 @@ namespace com.ralletro.sw.elmelin.app
                 // The placeholder is removed before adding real children; a node type not handled
                 // below is left with no children at all.
                 parentNode.Nodes.Clear();
-                this.DecodeTag(parentNode, out num, out dummy);
-                switch (dummy)
+                this.DecodeTag(parentNode, out id, out tagType);
+                switch (tagType)
                 {
                     case TagType.Location:
-                        this.AddLocationChildren(parentNode, num);
+                        this.AddLocationChildren(parentNode, id);
                         break;
 
                     case TagType.Asset:
-                        this.AddAssetChildren(parentNode, num);
+                        this.AddAssetChildren(parentNode, id);
                         break;
 
                     case TagType.Test:
-                        this.AddTestChildren(parentNode, num);
+                        this.AddTestChildren(parentNode, id);
                         break;
                 }
                 Cursor.Current = Cursors.Default;
@@ -324,16 +324,16 @@ namespace com.ralletro.sw.elmelin.app
 
         private bool ContainsOnlyDummyNode(TreeNode node)
         {
-            bool flag = false;
+            bool onlyDummy = false;
             if (node.Nodes.Count == 1)
             {
-                TreeNode node2 = node.Nodes[0];
+                TreeNode child = node.Nodes[0];
                 TagType tagType = new TagType();
                 int id = 0;
-                this.DecodeTag(node2, out id, out tagType);
-                flag = tagType == TagType.Dummy;
+                this.DecodeTag(child, out id, out tagType);
+                onlyDummy = tagType == TagType.Dummy;
             }
-            return flag;
+            return onlyDummy;
         }
 
         private string GenerateNodeTag(string id, TagType tagType)
@@ -355,8 +355,8 @@ namespace com.ralletro.sw.elmelin.app
         private void AddLocationChildren(TreeNode parentNode, int locationId)
         {
             DataTable locations = this.db.GetLocations(locationId);
-            bool flag = false;
-            bool flag2 = false;
+            bool isDue = false;
+            bool isInTolerance = false;
 
             foreach (DataRow row in locations.Rows)
             {
@@ -365,39 +365,39 @@ namespace com.ralletro.sw.elmelin.app
             DataTable assets = this.db.GetAssets(locationId);
             DataTable tolerances = this.db.GetAssetsDueOnADate();
             DataTable inTolerance = this.db.GetAssetsWithTestsInToleranceToday();
-            foreach (DataRow row2 in assets.Rows)
+            foreach (DataRow assetRow in assets.Rows)
             {
-                flag = false;
-                flag2 = false;
-                foreach (DataRow row3 in tolerances.Rows)
+                isDue = false;
+                isInTolerance = false;
+                foreach (DataRow dueRow in tolerances.Rows)
                 {
-                    if (row3["id"].ToString() == row2["id"].ToString())
+                    if (dueRow["id"].ToString() == assetRow["id"].ToString())
                     {
-                        flag = true;
+                        isDue = true;
                         break;
                     }
                 }
-                foreach (DataRow row4 in inTolerance.Rows)
+                foreach (DataRow toleranceRow in inTolerance.Rows)
                 {
-                    if (row4["id"].ToString() == row2["id"].ToString())
+                    if (toleranceRow["id"].ToString() == assetRow["id"].ToString())
                     {
-                        flag2 = true;
+                        isInTolerance = true;
                         break;
                     }
                 }
                 // Due on the date takes priority and shows orange; within tolerance keeps the
                 // default colour; any other asset shows light blue.
-                if (flag == true)
+                if (isDue == true)
                 {
-                    parentNode.Nodes.Add(this.CreateTreeNode(DataAccessBase.DataString(row2["barcode"]) + "-" + DataAccessBase.DataString(row2["aname"]) + "-" + DataAccessBase.DataString(row2["assetIdentifier"]), DataAccessBase.DataString(row2["id"]), TagType.Asset, true, Color.Orange));
+                    parentNode.Nodes.Add(this.CreateTreeNode(DataAccessBase.DataString(assetRow["barcode"]) + "-" + DataAccessBase.DataString(assetRow["aname"]) + "-" + DataAccessBase.DataString(assetRow["assetIdentifier"]), DataAccessBase.DataString(assetRow["id"]), TagType.Asset, true, Color.Orange));
                 }
-                else if (flag2 == true)
+                else if (isInTolerance == true)
                 {
-                    parentNode.Nodes.Add(this.CreateTreeNode(DataAccessBase.DataString(row2["barcode"]) + "-" + DataAccessBase.DataString(row2["aname"]) + "-" + DataAccessBase.DataString(row2["assetIdentifier"]), DataAccessBase.DataString(row2["id"]), TagType.Asset, true));
+                    parentNode.Nodes.Add(this.CreateTreeNode(DataAccessBase.DataString(assetRow["barcode"]) + "-" + DataAccessBase.DataString(assetRow["aname"]) + "-" + DataAccessBase.DataString(assetRow["assetIdentifier"]), DataAccessBase.DataString(assetRow["id"]), TagType.Asset, true));
                 }
                 else
                 {
-                    parentNode.Nodes.Add(this.CreateTreeNode(DataAccessBase.DataString(row2["barcode"]) + "-" + DataAccessBase.DataString(row2["aname"]) + "-" + DataAccessBase.DataString(row2["assetIdentifier"]), DataAccessBase.DataString(row2["id"]), TagType.Asset, true, Color.LightBlue));
+                    parentNode.Nodes.Add(this.CreateTreeNode(DataAccessBase.DataString(assetRow["barcode"]) + "-" + DataAccessBase.DataString(assetRow["aname"]) + "-" + DataAccessBase.DataString(assetRow["assetIdentifier"]), DataAccessBase.DataString(assetRow["id"]), TagType.Asset, true, Color.LightBlue));
                 }
             }
         }
@@ -407,42 +407,42 @@ namespace com.ralletro.sw.elmelin.app
             DataTable tests = this.db.GetTests(assetId);
             DataTable testsDueAsOfDate = this.db.GetTestsWithDueOnTheDate();
             DataTable testsInTolerance = this.db.GetTestsNotInToleranceOnTheDate();
-            bool flag = false;
-            bool flag2 = false;
+            bool isDue = false;
+            bool isInTolerance = false;
             foreach (DataRow row in tests.Rows)
             {
-                foreach (DataRow row2 in testsDueAsOfDate.Rows)
+                foreach (DataRow dueRow in testsDueAsOfDate.Rows)
                 {
-                    if (row2["test_id"].ToString() == row["test_id"].ToString())
+                    if (dueRow["test_id"].ToString() == row["test_id"].ToString())
                     {
-                        flag = true;
+                        isDue = true;
                         break;
                     }
                 }
                 // The tolerance list is only searched when the test is not already due, so a due
                 // test is never coloured as a tolerance match.
-                if (flag == false)
+                if (isDue == false)
                 {
-                    foreach (DataRow row3 in testsInTolerance.Rows)
+                    foreach (DataRow toleranceRow in testsInTolerance.Rows)
                     {
-                        if (row3["test_id"].ToString() == row["test_id"].ToString())
+                        if (toleranceRow["test_id"].ToString() == row["test_id"].ToString())
                         {
-                            flag2 = true;
+                            isInTolerance = true;
                             break;
                         }
                     }
                 }
-                if (flag == true)
+                if (isDue == true)
                 {
                     parentNode.Nodes.Add(this.CreateTreeNode(DataAccessBase.DataString(row["testName"]), DataAccessBase.DataString(row["test_Id"]), TagType.Test, true, Color.Orange));
                     // The flags are reset here only on the branch that used them, which is needed
                     // because they are declared outside the row loop.
-                    flag = false;
+                    isDue = false;
                 }
-                else if (flag2 == true)
+                else if (isInTolerance == true)
                 {
                     parentNode.Nodes.Add(this.CreateTreeNode(DataAccessBase.DataString(row["testName"]), DataAccessBase.DataString(row["test_Id"]), TagType.Test, true, Color.LightBlue));
-                    flag2 = false;
+                    isInTolerance = false;
                 }
                 else
                 {
@@ -453,39 +453,39 @@ namespace com.ralletro.sw.elmelin.app
 
         private void AddTestChildren(TreeNode parentNode, int testId)
         {
-            int num = 0;
-            TagType dummy = TagType.Dummy;
-            DateTime? nullable = null;
-            DateTime time;
+            int assetId = 0;
+            TagType tagType = TagType.Dummy;
+            DateTime? lastDate = null;
+            DateTime date;
             TreeNode node = null;
-            bool flag = false;
+            bool hasTime = false;
             // The grandparent-level id comes from the parent node, which is the asset node for a
             // test, so this assumes the test sits directly under its asset.
-            this.DecodeTag(parentNode.Parent, out num, out dummy);
-            DataTable testDates = this.db.GetTestDates(num, testId);
+            this.DecodeTag(parentNode.Parent, out assetId, out tagType);
+            DataTable testDates = this.db.GetTestDates(assetId, testId);
 
             foreach (DataRow row in testDates.Rows)
             {
-                DateTime time2;
+                DateTime testDate;
                 // Convert the string date to a DateTime
-                time2 = DateHelper.ConvertStringToDateTime(DataAccessBase.DataString(row["testDateString"]));
-                time = time2.Date;
+                testDate = DateHelper.ConvertStringToDateTime(DataAccessBase.DataString(row["testDateString"]));
+                date = testDate.Date;
                 // A non-midnight time of day is shown with hours and minutes; midnight is treated
                 // as a date-only value.
-                flag = time2.TimeOfDay != TimeSpan.Zero;
+                hasTime = testDate.TimeOfDay != TimeSpan.Zero;
                 // Only the first row of each calendar day gets a node, so rows are assumed to
                 // arrive grouped by date; e.g. 10:00 and 14:00 on one day give one node showing
                 // 10:00.
-                if (!nullable.HasValue || (nullable.Value != time))
+                if (!lastDate.HasValue || (lastDate.Value != date))
                 {
-                    nullable = new DateTime?(time);
-                    if (flag)
+                    lastDate = date;
+                    if (hasTime)
                     {
-                        node = this.CreateTreeNode(time2.ToString("dd-MMM-yyyy HH:mm"), DataAccessBase.DataString(row["test_Id"]), TagType.Date, false);
+                        node = this.CreateTreeNode(testDate.ToString("dd-MMM-yyyy HH:mm"), DataAccessBase.DataString(row["test_Id"]), TagType.Date, false);
                     }
                     else
                     {
-                        node = this.CreateTreeNode(time.ToString("dd-MMM-yyyy"), DataAccessBase.DataString(row["test_Id"]), TagType.Date, false);
+                        node = this.CreateTreeNode(date.ToString("dd-MMM-yyyy"), DataAccessBase.DataString(row["test_Id"]), TagType.Date, false);
                     }
                     parentNode.Nodes.Add(node);
                 }

@@ -287,7 +287,7 @@ namespace com.ralletro.sw.elmelin.app
                 // This runs only after a successful save and, where ValidateResult is true, a
                 // passing note check. It runs before Close so listeners see the update while the
                 // form still exists.
-                Test.NotfiyUpdated(GetType());
+                Test.NotifyUpdated(GetType());
                 Close();
             }
         }

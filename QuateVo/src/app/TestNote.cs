@@ -41,8 +41,8 @@ namespace com.ralletro.sw.elmelin.app
                 return;
             }
 
-            AttachFile attacheWindow = FormHelper.OpenForm<AttachFile>();
-            attacheWindow.PopulateForm(Test);
+            AttachFile attachWindow = FormHelper.OpenForm<AttachFile>();
+            attachWindow.PopulateForm(Test);
         }
 
         private void picUsers_Click(object sender, EventArgs e)

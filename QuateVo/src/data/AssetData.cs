@@ -47,7 +47,7 @@ namespace com.ralletro.sw.elmelin.data {
             string sql = string.Empty;
             
             PrepareSearchTables();
-            PopulateSeachLocations(locationId);
+            PopulateSearchLocations(locationId);
 
             sql = "INSERT INTO searchresults (asset_id, fulllocation, barcode, assetIdentifier, assetType) " +
             "SELECT a.id, l.fulllocation, a.barcode, a.assetIdentifier, t.aname " +
@@ -65,7 +65,7 @@ namespace com.ralletro.sw.elmelin.data {
             return ExecuteNonQuery(sql);
         }
 
-        private void PopulateSeachLocations(long locationId)
+        private void PopulateSearchLocations(long locationId)
         {
             // The root location is level 0 with an empty path. Its own name is never added to the
             // paths of its children.

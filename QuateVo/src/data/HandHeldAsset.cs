@@ -56,7 +56,7 @@ namespace com.ralletro.sw.elmelin.data
         /// <summary>
         /// Flags every asset as uploaded, with the same 'true' text that Save's 'false' pairs with.
         /// </summary>
-        public void MarkAssetsAsSynchropnised()
+        public void MarkAssetsAsSynchronised()
         {
             ExecuteNonQuery("UPDATE 'handheldassetv2' SET uploaded = 'true'");
         }

@@ -93,7 +93,7 @@ namespace com.ralletro.sw.elmelin.data
         /// Flags every row at once, including any saved after the caller last counted the pending
         /// rows.
         /// </summary>
-        public void MarkLocationsAsSynchropnised()
+        public void MarkLocationsAsSynchronised()
         {
             // The flag is the text 'true', matching the 'false' written by Save; a boolean or 1/0
             // here would break the count below.

@@ -123,7 +123,7 @@ namespace com.ralletro.sw.elmelin.data
         /// we move all the results from updating to updated and remove the locks
         /// on the other tables that are clean of result data
         /// </summary>
-        public void MarkResultsAsSynchropnised()
+        public void MarkResultsAsSynchronised()
         {
             // First mark all the results we are updating as being uploaded successfully
             ExecuteNonQuery("UPDATE 'handheldresult' SET updated = '1' WHERE updating = '1'");

@@ -76,7 +76,7 @@ namespace com.ralletro.sw.elmelin.data
                 finally
                 {
                     reader.Close();
-                    ((IDisposable)reader).Dispose();
+                    reader.Dispose();
                     reader = null;
                     System.GC.Collect();
                 }

@@ -129,7 +129,7 @@ namespace com.ralletro.sw.elmelin.gateway
             }
         }
 
-        private void ProcessSycnronisationResponse(string serverResponse)
+        private void ProcessSynchronisationResponse(string serverResponse)
         {
 
             JObject obj = JObject.Parse(serverResponse);
@@ -171,7 +171,7 @@ namespace com.ralletro.sw.elmelin.gateway
 
             // Mark the results as uploaded.
             HandHeldLocation locationData = new HandHeldLocation();
-            locationData.MarkLocationsAsSynchropnised();
+            locationData.MarkLocationsAsSynchronised();
         }
 
         private void ProcessUploadResultResponse(string serverResponse)
@@ -195,7 +195,7 @@ namespace com.ralletro.sw.elmelin.gateway
 
             // Mark the results as uploaded.
             HandHeldResult resultData = new HandHeldResult();
-            resultData.MarkResultsAsSynchropnised();
+            resultData.MarkResultsAsSynchronised();
         }
 
         private void ProcessUploadAssetResponse(string serverResponse)
@@ -219,7 +219,7 @@ namespace com.ralletro.sw.elmelin.gateway
 
             // Mark the results as uploaded.
             HandHeldAsset assetsData = new HandHeldAsset();
-            assetsData.MarkAssetsAsSynchropnised();
+            assetsData.MarkAssetsAsSynchronised();
         }
 
         private void ProcessUploadTestResponse(string serverResponse)
@@ -243,7 +243,7 @@ namespace com.ralletro.sw.elmelin.gateway
 
             // Mark the results as uploaded.
             HandHeldResult resultData = new HandHeldResult();
-            resultData.MarkResultsAsSynchropnised();
+            resultData.MarkResultsAsSynchronised();
         }
 
         #endregion

@@ -332,11 +332,11 @@ namespace com.ralletro.sw.elmelin.gateway
 
             // Create the execution struct.
             SHELLEXECUTEEX execEx = new SHELLEXECUTEEX();
-            execEx.cbSize = (uint)60;
+            execEx.cbSize = 60;
 
             // Assign the remaining struct attributes.
-            execEx.dwHotKey = (uint)0;
-            execEx.fMask = (uint)0;
+            execEx.dwHotKey = 0;
+            execEx.fMask = 0;
             execEx.hIcon = IntPtr.Zero;
             execEx.hInstApp = IntPtr.Zero;
             execEx.hProcess = IntPtr.Zero;

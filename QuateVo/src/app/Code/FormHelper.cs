@@ -52,7 +52,7 @@ namespace com.ralletro.sw.elmelin.app.Code
 			{
 				form.Show();
 
-				RegisterForm((QuateVoForm)form);
+				RegisterForm(form);
 			}
 
 			Cursor.Current = Cursors.Default;

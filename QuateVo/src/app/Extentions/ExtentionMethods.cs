@@ -7,7 +7,7 @@ namespace com.ralletro.sw.elmelin.app.Extentions
 {
     public static class ExtentionMethods
     {
-        public static string GetLocalisedText(this Control fmr, string name)
+        public static string GetLocalisedText(this Control control, string name)
         {
             return GlobalTextHelper.GetString(name);
         }

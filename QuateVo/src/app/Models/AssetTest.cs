@@ -257,7 +257,7 @@ namespace com.ralletro.sw.elmelin.app.Models
         {
             if (!_initialising)
             {
-                RecoredCompliance();
+                RecordCompliance();
 
                 RecordAudit();
 
@@ -390,7 +390,7 @@ namespace com.ralletro.sw.elmelin.app.Models
         /// <summary>
         /// Updater is set before the event so handlers can read which type made the change.
         /// </summary>
-        public void NotfiyUpdated(Type updater)
+        public void NotifyUpdated(Type updater)
         {
             this.Updater = updater;
             OnUpdated(EventArgs.Empty);
@@ -428,17 +428,17 @@ namespace com.ralletro.sw.elmelin.app.Models
 
         #region abstract methods
 
-        private void RecoredCompliance()
+        private void RecordCompliance()
         {
-            this.ResultCompliance = CalculateComplience();
-            this.ResultComplianceString = CalculateComplienceDisplay();
+            this.ResultCompliance = CalculateCompliance();
+            this.ResultComplianceString = CalculateComplianceDisplay();
         }
 
         /// <summary>
         /// Default rating: red when the test cannot be completed, otherwise green. Subclasses
         /// override this to rate the actual result.
         /// </summary>
-        protected virtual TrafficLight CalculateComplience()
+        protected virtual TrafficLight CalculateCompliance()
         {
             if (!this.CannotComplete)
             {
@@ -450,7 +450,7 @@ namespace com.ralletro.sw.elmelin.app.Models
             }
         }
 
-        protected virtual string CalculateComplienceDisplay()
+        protected virtual string CalculateComplianceDisplay()
         {
             return "";
         }

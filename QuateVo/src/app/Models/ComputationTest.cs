@@ -206,7 +206,7 @@ namespace com.ralletro.sw.elmelin.app.Models
         /// Calculates the compliance rating
         /// </summary>
         /// <returns></returns>
-        protected override TrafficLight CalculateComplience()
+        protected override TrafficLight CalculateCompliance()
         {
             // Cannot-complete is always RED, whatever number is held.
             return CannotComplete ? TrafficLight.RED : Compliance.CalculateCompliance(ResultNumber, OuterMin, InnerMin, InnerMax, OuterMax);
@@ -216,7 +216,7 @@ namespace com.ralletro.sw.elmelin.app.Models
         /// Calculates the compliance display
         /// </summary>
         /// <returns></returns>
-        protected override string CalculateComplienceDisplay()
+        protected override string CalculateComplianceDisplay()
         {
             // Cannot-complete shows blank text rather than a banded value.
             return CannotComplete ? String.Empty : Compliance.CalculateComplianceDisplay(ResultNumber, OuterMin, InnerMin, InnerMax, OuterMax);

@@ -93,7 +93,7 @@ namespace com.ralletro.sw.elmelin.app.Models
         /// <summary>
         /// A test marked CannotComplete is always RED, whatever ResultNumber holds.
         /// </summary>
-        protected override Constants.TrafficLight CalculateComplience()
+        protected override Constants.TrafficLight CalculateCompliance()
         {
             if (!CannotComplete)
             {
@@ -109,7 +109,7 @@ namespace com.ralletro.sw.elmelin.app.Models
         /// An empty display string goes with the RED rating above, so nothing is shown for a test
         /// that could not be completed.
         /// </summary>
-        protected override string CalculateComplienceDisplay()
+        protected override string CalculateComplianceDisplay()
         {
             if (!CannotComplete)
             {

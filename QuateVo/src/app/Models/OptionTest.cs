@@ -71,7 +71,7 @@ namespace com.ralletro.sw.elmelin.app.Models
         #endregion
 
         #region Calculations
-        protected override TrafficLight CalculateComplience()
+        protected override TrafficLight CalculateCompliance()
         {
             TrafficLight result = TrafficLight.NONE;
 

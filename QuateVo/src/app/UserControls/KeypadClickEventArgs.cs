@@ -11,7 +11,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls {
 			}
 		}
 
-		public int KeyValueNumberic {
+		public int KeyValueNumeric {
 			get {
 				// Throws on text that is not whole digits or that exceeds the Int32 range.
 				return Convert.ToInt32( KeyValue );

@@ -125,7 +125,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls {
             }
 
             public override bool Equals(object obj) {
-                return ((Object)info).Equals(obj);
+                return info.Equals(obj);
             }
 
             public override int GetHashCode() {

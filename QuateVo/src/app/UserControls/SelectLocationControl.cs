@@ -92,7 +92,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls
         private void AddTier(IDataReader reader, string displayField, string valueField, bool addDefaultEventHandler)
         {
             bool hasRows = false;
-            string fistValue = string.Empty;
+            string firstValue = string.Empty;
             FindAssetTier ft = new FindAssetTier();
             ft.AddItem(string.Empty, string.Empty);
 
@@ -101,8 +101,8 @@ namespace com.ralletro.sw.elmelin.app.UserControls
                 while (reader.Read())
                 {
                     hasRows = true;
-                    fistValue = com.ralletro.sw.elmelin.data.DataAccessBase.DataString(reader[valueField]);
-                    ft.AddItem(fistValue, com.ralletro.sw.elmelin.data.DataAccessBase.DataString(reader[displayField]));
+                    firstValue = com.ralletro.sw.elmelin.data.DataAccessBase.DataString(reader[valueField]);
+                    ft.AddItem(firstValue, com.ralletro.sw.elmelin.data.DataAccessBase.DataString(reader[displayField]));
                 }
 
                 reader.Close();
@@ -120,7 +120,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls
                 // A count of 2 means the blank entry plus one row, which is then selected
                 // automatically.
                 if (ft.Items.Count == 2) //first value is empty, only 1 item returned
-                    ft.SelectedValue = fistValue;
+                    ft.SelectedValue = firstValue;
                 else
                     ft.SelectedValue = string.Empty;
             }
@@ -186,7 +186,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls
         /// Ids run from the top tier down, with blank tiers skipped. This is the same shape that
         /// PopulateLocation accepts.
         /// </summary>
-        public List<Int64> LocationHierachy()
+        public List<Int64> LocationHierarchy()
         {
             List<Int64> locationList = new List<Int64>();
             string sLocationID = string.Empty;

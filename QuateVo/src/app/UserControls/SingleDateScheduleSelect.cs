@@ -27,7 +27,7 @@ namespace com.ralletro.sw.elmelin.app.UserControls
             Cursor.Current = Cursors.WaitCursor;
             SettingsData.Default().ScheduleListDate = displayDate;
             SettingsData.Default().LastScheduleLocationViewed = Int64.MaxValue;
-            schedule.PopluateAssets(displayDate, SettingsData.Default().IncludeInToleranceSchedule);
+            schedule.PopulateAssets(displayDate, SettingsData.Default().IncludeInToleranceSchedule);
             schedule.Show();
             Cursor.Current = Cursors.Default;
         }

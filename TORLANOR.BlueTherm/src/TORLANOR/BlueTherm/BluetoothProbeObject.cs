@@ -780,7 +780,7 @@ namespace TORLANOR.BlueTherm
             Sensor2TrimDate = MakePcDateTime(BitConverter.ToUInt32(value, (int)PacketOffsets.Sensor2TrimDate));
             // The low 13 bits of the word at 94 are millivolts: 0x4F3C & 0x1FFF = 3900, which is
             // 3.9 V. The top 3 bits are the charger state read below.
-            BatteryVoltage = (decimal)(BitConverter.ToUInt16(value, (int)PacketOffsets.BatteryVolts) & 0x1FFF) / 1000.0M;
+            BatteryVoltage = (BitConverter.ToUInt16(value, (int)PacketOffsets.BatteryVolts) & 0x1FFF) / 1000.0M;
             BatteryTemperature = ConvertToTemperature(value, PacketOffsets.BatteryTemp);
             // Passing BatteryVolts (94) makes ConvertToChargingState read byte 95.
             StateOfCharger = ConvertToChargingState(value, PacketOffsets.BatteryVolts);

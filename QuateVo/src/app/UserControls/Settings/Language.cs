@@ -64,12 +64,12 @@ namespace com.ralletro.sw.elmelin.app.UserControls.Settings
             this.pnlSpaceHelp.BackColor = Colour.PaleBlue;
             this.lblSpacer.BackColor = Colour.PaleBlue;
 
-            this.SetupLangages();
+            this.SetupLanguages();
 
 
         }
 
-        private void SetupLangages()
+        private void SetupLanguages()
         {
             _items = new List<ComboItem>();
             this.cboLanguages.ValueMember = "Value";
