@@ -305,7 +305,7 @@ namespace com.ralletro.sw.elmelin.app
             {
                 // The placeholder child makes the tree show an expand sign before any real
                 // children are loaded; BeforeExpand then replaces it via EnsureChildNodes.
-                node.Nodes.Add(this.CreateTreeNode("TEMP", "0", TagType.Dummy, false));
+                node.Nodes.Add(this.CreateTreeNode(DUMMY_NODE_TEXT, "0", TagType.Dummy, false));
             }
             return node;
         }
@@ -317,7 +317,7 @@ namespace com.ralletro.sw.elmelin.app
             node.BackColor = backcolor;
             if (hasChildren)
             {
-                node.Nodes.Add(this.CreateTreeNode("TEMP", "0", TagType.Dummy, false));
+                node.Nodes.Add(this.CreateTreeNode(DUMMY_NODE_TEXT, "0", TagType.Dummy, false));
             }
             return node;
         }

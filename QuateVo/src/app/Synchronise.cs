@@ -531,7 +531,7 @@ namespace com.ralletro.sw.elmelin.app
 
 					while (remainingResults > 0)
 					{
-						this.UpdateStatus(string.Format(GlobalTextHelper.GetString("ResultSyncNumber"), 150, remainingResults), false);
+						this.UpdateStatus(string.Format(GlobalTextHelper.GetString("ResultSyncNumber"), DataConfig.RESULTS_TO_SYNC_AT_ONCE, remainingResults), false);
 						syncResultsDataAccess.importData();
 						SyncResultsDataAccessBase.SerialiseResultDatabase(FormHelper.HandheldId, clientData.GetClientId());
 						ixroVan = new IxroVan(SettingsData.Default().UseSSL);

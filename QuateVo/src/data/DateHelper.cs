@@ -1,4 +1,5 @@
 using System;
+using com.ralletro.sw.elmelin.app.Constants;
 
 namespace com.ralletro.sw.elmelin.data
 {
@@ -10,13 +11,13 @@ namespace com.ralletro.sw.elmelin.data
         /// </summary>
         public static DateTime ConvertStringToDateTime(string stringDate)
         {
-            DateTime dt = DateTime.ParseExact(stringDate, "yyyy-MM-dd HH:mm:ss", null);
+            DateTime dt = DateTime.ParseExact(stringDate, Constants.DB_DATE_FORMAT, null);
             return dt;
         }
 
         public static string ConvertDateTimeToString(DateTime dateToConvert)
         {
-            return dateToConvert.ToString("yyyy-MM-dd HH:mm:ss");
+            return dateToConvert.ToString(Constants.DB_DATE_FORMAT);
         }
 
         #region Convert to EpocTime

@@ -117,7 +117,7 @@ namespace com.ralletro.sw.elmelin.data
             }
 
             // flag how many we're going to try this time.
-            sql = string.Format("update db1.handheldresult SET updating = '1' WHERE uuid IN (SELECT uuid from db1.handheldresult WHERE updated='0' LIMIT {0})", 150);
+            sql = string.Format("update db1.handheldresult SET updating = '1' WHERE uuid IN (SELECT uuid from db1.handheldresult WHERE updated='0' LIMIT {0})", DataConfig.RESULTS_TO_SYNC_AT_ONCE);
             
             // Marks at most 150 un-updated results in the saved data itself; the flag persists
             // there after this method returns.

@@ -37,7 +37,7 @@ namespace com.ralletro.sw.elmelin.gateway
 
             string requestPayload = JsonConvert.SerializeObject(registerDevice);
 
-            resultPayload = this.ServerRequest("registerHandheld", requestPayload);
+            resultPayload = this.ServerRequest(ConnectionConfig.SERVER_FUNCTION_REGISTER, requestPayload);
 
             this.ProcessRegistrationResponse(resultPayload);
 
@@ -51,7 +51,7 @@ namespace com.ralletro.sw.elmelin.gateway
         {
             var resultPayload = string.Empty;
 
-            resultPayload = this.ServerRequest("dataUpload");
+            resultPayload = this.ServerRequest(ConnectionConfig.SERVER_FUNCTION_UPLOAD_TEST);
 
             this.ProcessUploadTestResponse(resultPayload);
         }
@@ -60,7 +60,7 @@ namespace com.ralletro.sw.elmelin.gateway
         {
             var resultPayload = string.Empty;
 
-            resultPayload = this.ServerRequest("locationUpload");
+            resultPayload = this.ServerRequest(ConnectionConfig.SERVER_FUNCTION_UPLOAD_LOCATION);
 
             this.ProcessUploadLocationResponse(resultPayload);
         }
@@ -69,7 +69,7 @@ namespace com.ralletro.sw.elmelin.gateway
         {
             var resultPayload = string.Empty;
 
-            resultPayload = this.ServerRequest("assetUpload");
+            resultPayload = this.ServerRequest(ConnectionConfig.SERVER_FUNCTION_UPLOAD_ASSET);
 
             this.ProcessUploadAssetResponse(resultPayload);
         }
@@ -100,7 +100,7 @@ namespace com.ralletro.sw.elmelin.gateway
                     clientId
                 });
             }
-            this.SaveFileFromURL("dataSyncRawZip", "downloadeddata.zip", requestPayload);
+            this.SaveFileFromURL(ConnectionConfig.SERVER_FUNCTION_DOWNLOAD, "downloadeddata.zip", requestPayload);
             ApplicationData.SaveNewDatabase();
 
 
@@ -116,13 +116,13 @@ namespace com.ralletro.sw.elmelin.gateway
             string code = (string)obj["response"];
             string message = (string)obj["message"];
 
-            if (code == "ALREADY_REGISTERED")
+            if (code == ServerResponses.ALREADY_REGISTERED)
             {
                 throw new DuplicateRegistrationException();
             }
             else
             {
-                if (code != "REG_OK")
+                if (code != ServerResponses.REGISTRATION_OK)
                 {
                     throw new RegistrationException(message, code);
                 }
@@ -137,9 +137,9 @@ namespace com.ralletro.sw.elmelin.gateway
             string code = (string)obj["response"];
             string message = (string)obj["message"];
             
-            if (code != "SYNC_OK" && code!="CHOOSE_CL_DS")
+            if (code != ServerResponses.SYNC_OK && code!=ServerResponses.CHOOSE_CL_DS)
             {
-                if (code == "INVALID_HIDREG")
+                if (code == ServerResponses.INVALID_HIDREG)
                 {
                     throw new HandsetNotRegisteredException();
                 }
@@ -157,9 +157,9 @@ namespace com.ralletro.sw.elmelin.gateway
             string code = (string)obj["response"];
             string message = (string)obj["message"];
 
-            if (code != "DATA_UPLOAD_OK")
+            if (code != ServerResponses.DATA_UPLOAD_OK)
             {
-                if (code == "INVALID_HIDREG")
+                if (code == ServerResponses.INVALID_HIDREG)
                 {
                     throw new HandsetNotRegisteredException();
                 }
@@ -181,9 +181,9 @@ namespace com.ralletro.sw.elmelin.gateway
             string code = (string)obj["response"];
             string message = (string)obj["message"];
 
-            if (code != "DATA_UPLOAD_OK")
+            if (code != ServerResponses.DATA_UPLOAD_OK)
             {
-                if (code == "INVALID_HIDREG")
+                if (code == ServerResponses.INVALID_HIDREG)
                 {
                     throw new HandsetNotRegisteredException();
                 }
@@ -205,9 +205,9 @@ namespace com.ralletro.sw.elmelin.gateway
             string code = (string)obj["response"];
             string message = (string)obj["message"];
 
-            if (code != "DATA_UPLOAD_OK")
+            if (code != ServerResponses.DATA_UPLOAD_OK)
             {
-                if (code == "INVALID_HIDREG")
+                if (code == ServerResponses.INVALID_HIDREG)
                 {
                     throw new HandsetNotRegisteredException();
                 }
@@ -229,9 +229,9 @@ namespace com.ralletro.sw.elmelin.gateway
             string code = (string)obj["response"];
             string message = (string)obj["message"];
 
-            if (code != "DATA_UPLOAD_OK")
+            if (code != ServerResponses.DATA_UPLOAD_OK)
             {
-                if (code == "INVALID_HIDREG")
+                if (code == ServerResponses.INVALID_HIDREG)
                 {
                     throw new HandsetNotRegisteredException();
                 }
