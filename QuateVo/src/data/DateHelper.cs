@@ -11,8 +11,7 @@ namespace com.ralletro.sw.elmelin.data
         /// </summary>
         public static DateTime ConvertStringToDateTime(string stringDate)
         {
-            DateTime dt = DateTime.ParseExact(stringDate, Constants.DB_DATE_FORMAT, null);
-            return dt;
+            return DateTime.ParseExact(stringDate, Constants.DB_DATE_FORMAT, null);
         }
 
         public static string ConvertDateTimeToString(DateTime dateToConvert)

@@ -105,9 +105,7 @@ namespace com.ralletro.sw.elmelin.data
         /// </summary>
         public int LocationsAwaitingSync()
         {
-            int outData = DataInt32(ExecuteScalar("SELECT COUNT(*) FROM handheldlocation WHERE uploaded = 'false'"));
-
-            return outData;
+            return DataInt32(ExecuteScalar("SELECT COUNT(*) FROM handheldlocation WHERE uploaded = 'false'"));
         }
         #endregion
     }

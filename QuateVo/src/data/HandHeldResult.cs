@@ -137,8 +137,7 @@ namespace com.ralletro.sw.elmelin.data
         public int ResultsAwaitingSync()
         {
             // Counts rows not yet marked updated, which includes rows currently being uploaded.
-            int Count = DataInt32(ExecuteScalar("SELECT COUNT(*) FROM 'handheldresult' WHERE updated = '0'"));
-            return Count;
+            return DataInt32(ExecuteScalar("SELECT COUNT(*) FROM 'handheldresult' WHERE updated = '0'"));
         }
 
         #endregion
